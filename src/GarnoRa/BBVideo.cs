@@ -1,0 +1,56 @@
+using BBLogLibraryCore;
+using FBXPlayerCore;
+using System.Diagnostics.CodeAnalysis;
+using BBCommon;
+using System.Security.Cryptography;
+using System.Security.Permissions;
+using System.Data.SqlClient;
+using System.Xml.Serialization;
+using Microsoft.SqlServer.Server;
+using System.Windows.Forms;
+using System.Windows;
+using System.IO.IsolatedStorage;
+using System.IO.Compression;
+
+
+
+namespace GarnoRa
+{
+    /// <summary>
+    /// Each check hands its answer straight from the native probe, with no caching, so every call
+    /// probes again.
+    /// </summary>
+    public class BBVideo 
+    {
+        public static
+            bool
+        CanUseIntelH264HWEnc()
+        {
+            // Asks the native probe about the Intel encoder with -1 and true; the other probes
+            // take no arguments.
+            return NativeMethods.CanUseIntelH264HWEnc(-
+            1, true);
+        }
+
+        public static
+            bool
+        CanUseLibAvEnc()
+        {
+            return NativeMethods.CanUseLibAvEnc();
+        }
+
+        public static
+            bool
+        CanUsex264vfwEnc()
+        {
+            return NativeMethods.CanUsex264vfwEnc();
+        }
+
+        public static
+            bool
+        CanUseAMDVCEEnc()
+        {
+            return NativeMethods.CanUseAMDVCEEnc();
+        }
+    }
+}
