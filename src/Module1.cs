@@ -88,12 +88,12 @@ internal partial class Module1
 	public static extern unsafe void* EncodePointer(void* _Ptr);
 
 	[MethodImpl(MethodImplOptions.Unmanaged)]
-	[DllImport("", ExactSpelling = false, CharSet = CharSet.None, SetLastError = true, CallingConvention = CallingConvention.StdCall, EntryPoint = "")]
+	[DllImport("kernel32", ExactSpelling = false, CharSet = CharSet.None, SetLastError = true, CallingConvention = CallingConvention.StdCall)]
 	[SuppressUnmanagedCodeSecurity]
 	internal static extern uint GetTickCount();
 
 	[MethodImpl(MethodImplOptions.Unmanaged)]
-	[DllImport("", ExactSpelling = false, CharSet = CharSet.None, SetLastError = true, CallingConvention = CallingConvention.StdCall, EntryPoint = "")]
+	[DllImport("kernel32", ExactSpelling = false, CharSet = CharSet.None, SetLastError = true, CallingConvention = CallingConvention.StdCall)]
 	[SuppressUnmanagedCodeSecurity]
 	internal unsafe static extern int QueryPerformanceCounter(_LARGE_INTEGER* p0);
 
@@ -101,41 +101,42 @@ internal partial class Module1
 	[SuppressUnmanagedCodeSecurity]
 	internal unsafe static extern void DeleteArray(void* p0, uint p1);
 
+	[DllImport("msvcrt", EntryPoint = "free")]
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
 	internal unsafe static extern void delete(void* p0, uint p1);
 
-	[DllImport("", ExactSpelling = false, CharSet = CharSet.None, SetLastError = true, CallingConvention = CallingConvention.StdCall, EntryPoint = "")]
+	[DllImport("kernel32", ExactSpelling = false, CharSet = CharSet.None, SetLastError = true, CallingConvention = CallingConvention.StdCall)]
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	internal unsafe static extern int QueryPerformanceFrequency(_LARGE_INTEGER* p0);
 
 	[SuppressUnmanagedCodeSecurity]
-	[DllImport("", ExactSpelling = false, CharSet = CharSet.None, SetLastError = true, CallingConvention = CallingConvention.StdCall, EntryPoint = "")]
+	[DllImport("gdi32", ExactSpelling = false, CharSet = CharSet.None, SetLastError = true, CallingConvention = CallingConvention.StdCall)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	internal unsafe static extern int TextOutW(HDC__* p0, int p1, int p2, char* p3, int p4);
 
 	[MethodImpl(MethodImplOptions.Unmanaged)]
-	[DllImport("", ExactSpelling = false, CharSet = CharSet.None, SetLastError = true, CallingConvention = CallingConvention.StdCall, EntryPoint = "")]
+	[DllImport("gdi32", ExactSpelling = false, CharSet = CharSet.None, SetLastError = true, CallingConvention = CallingConvention.StdCall)]
 	[SuppressUnmanagedCodeSecurity]
 	internal unsafe static extern HFONT__* CreateFontW(int p0, int p1, int p2, int p3, int p4, uint p5, uint p6, uint p7, uint p8, uint p9, uint p10, uint p11, uint p12, char* p13);
 
-	[DllImport("", ExactSpelling = false, CharSet = CharSet.None, SetLastError = true, CallingConvention = CallingConvention.StdCall, EntryPoint = "")]
+	[DllImport("gdi32", ExactSpelling = false, CharSet = CharSet.None, SetLastError = true, CallingConvention = CallingConvention.StdCall)]
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	internal unsafe static extern int SetWorldTransform(HDC__* p0, tagXFORM* p1);
 
 	[MethodImpl(MethodImplOptions.Unmanaged)]
-	[DllImport("", ExactSpelling = false, CharSet = CharSet.None, SetLastError = true, CallingConvention = CallingConvention.StdCall, EntryPoint = "")]
+	[DllImport("gdi32", ExactSpelling = false, CharSet = CharSet.None, SetLastError = true, CallingConvention = CallingConvention.StdCall)]
 	[SuppressUnmanagedCodeSecurity]
 	internal unsafe static extern int SetMapMode(HDC__* p0, int p1);
 
-	[DllImport("", ExactSpelling = false, CharSet = CharSet.None, SetLastError = true, CallingConvention = CallingConvention.StdCall, EntryPoint = "")]
+	[DllImport("gdi32", ExactSpelling = false, CharSet = CharSet.None, SetLastError = true, CallingConvention = CallingConvention.StdCall)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal unsafe static extern int SetGraphicsMode(HDC__* p0, int p1);
 
-	[DllImport("", ExactSpelling = false, CharSet = CharSet.None, SetLastError = true, CallingConvention = CallingConvention.Cdecl, EntryPoint = "")]
+	[DllImport("msvcrt", ExactSpelling = false, CharSet = CharSet.None, SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	internal static extern void _invalid_parameter_noinfo_noreturn();
@@ -144,33 +145,33 @@ internal partial class Module1
 	[SuppressUnmanagedCodeSecurity]
 	internal static extern unsafe void delete(void* p0);
 
-	[DllImport("", ExactSpelling = false, CharSet = CharSet.None, SetLastError = true, CallingConvention = CallingConvention.Cdecl, EntryPoint = "")]
+	[DllImport("msvcrt", ExactSpelling = false, CharSet = CharSet.None, SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	internal unsafe static extern uint fwrite(void* p0, uint p1, uint p2, _iobuf* p3);
 
-	[DllImport("", ExactSpelling = false, CharSet = CharSet.None, SetLastError = true, CallingConvention = CallingConvention.Cdecl, EntryPoint = "")]
+	[DllImport("msvcrt", ExactSpelling = false, CharSet = CharSet.None, SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	internal unsafe static extern int _wfopen_s(_iobuf** p0, char* p1, char* p2);
 
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
-	[DllImport("", ExactSpelling = false, CharSet = CharSet.None, SetLastError = true, CallingConvention = CallingConvention.Cdecl, EntryPoint = "")]
+	[DllImport("msvcrt", ExactSpelling = false, CharSet = CharSet.None, SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
 	internal unsafe static extern int fclose(_iobuf* p0);
 
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
-	[DllImport("", ExactSpelling = false, CharSet = CharSet.None, SetLastError = true, CallingConvention = CallingConvention.Cdecl, EntryPoint = "")]
+	[DllImport("msvcrt", ExactSpelling = false, CharSet = CharSet.None, SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
 	internal unsafe static extern int fopen_s(_iobuf** p0, sbyte* p1, sbyte* p2);
 
-	[DllImport("", ExactSpelling = false, CharSet = CharSet.None, SetLastError = true, CallingConvention = CallingConvention.Cdecl, EntryPoint = "")]
+	[DllImport("msvcrt", ExactSpelling = false, CharSet = CharSet.None, SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal unsafe static extern int fseek(_iobuf* p0, int p1, int p2);
 
 	[MethodImpl(MethodImplOptions.Unmanaged)]
-	[DllImport("", ExactSpelling = false, CharSet = CharSet.None, SetLastError = true, CallingConvention = CallingConvention.Cdecl, EntryPoint = "")]
+	[DllImport("msvcrt", ExactSpelling = false, CharSet = CharSet.None, SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
 	[SuppressUnmanagedCodeSecurity]
 	internal unsafe static extern uint fread(void* p0, uint p1, uint p2, _iobuf* p3);
 
@@ -182,138 +183,138 @@ internal partial class Module1
 	[SuppressUnmanagedCodeSecurity]
 	internal unsafe static extern void* NewArray(uint p0);
 
-	[DllImport("", ExactSpelling = false, CharSet = CharSet.None, SetLastError = true, CallingConvention = CallingConvention.Cdecl, EntryPoint = "")]
+	[DllImport("msvcrt", ExactSpelling = false, CharSet = CharSet.None, SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	internal unsafe static extern void free(void* p0);
 
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
-	[DllImport("", ExactSpelling = false, CharSet = CharSet.None, SetLastError = true, CallingConvention = CallingConvention.StdCall, EntryPoint = "")]
+	[DllImport("gdi32", ExactSpelling = false, CharSet = CharSet.None, SetLastError = true, CallingConvention = CallingConvention.StdCall)]
 	internal unsafe static extern HBITMAP__* CreateDIBSection(HDC__* p0, tagBITMAPINFO* p1, uint p2, void** p3, void* p4, uint p5);
 
 	[SuppressUnmanagedCodeSecurity]
-	[DllImport("", ExactSpelling = false, CharSet = CharSet.None, SetLastError = true, CallingConvention = CallingConvention.Cdecl, EntryPoint = "")]
+	[DllImport("msvcrt", ExactSpelling = false, CharSet = CharSet.None, SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	internal unsafe static extern void* malloc(uint p0);
 
-	[DllImport("", ExactSpelling = false, CharSet = CharSet.None, SetLastError = true, CallingConvention = CallingConvention.StdCall, EntryPoint = "")]
+	[DllImport("gdi32", ExactSpelling = false, CharSet = CharSet.None, SetLastError = true, CallingConvention = CallingConvention.StdCall)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal unsafe static extern int DeleteObject(void* p0);
 
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
-	[DllImport("", ExactSpelling = false, CharSet = CharSet.None, SetLastError = true, CallingConvention = CallingConvention.StdCall, EntryPoint = "")]
+	[DllImport("gdi32", ExactSpelling = false, CharSet = CharSet.None, SetLastError = true, CallingConvention = CallingConvention.StdCall)]
 	internal unsafe static extern int BitBlt(HDC__* p0, int p1, int p2, int p3, int p4, HDC__* p5, int p6, int p7, uint p8);
 
-	[DllImport("", ExactSpelling = false, CharSet = CharSet.None, SetLastError = true, CallingConvention = CallingConvention.StdCall, EntryPoint = "")]
+	[DllImport("gdi32", ExactSpelling = false, CharSet = CharSet.None, SetLastError = true, CallingConvention = CallingConvention.StdCall)]
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	internal unsafe static extern void* SelectObject(HDC__* p0, void* p1);
 
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
-	[DllImport("", ExactSpelling = false, CharSet = CharSet.None, SetLastError = true, CallingConvention = CallingConvention.StdCall, EntryPoint = "")]
+	[DllImport("gdi32", ExactSpelling = false, CharSet = CharSet.None, SetLastError = true, CallingConvention = CallingConvention.StdCall)]
 	internal unsafe static extern int GetObjectW(void* p0, int p1, void* p2);
 
-	[DllImport("", ExactSpelling = false, CharSet = CharSet.None, SetLastError = true, CallingConvention = CallingConvention.StdCall, EntryPoint = "")]
+	[DllImport("user32", ExactSpelling = false, CharSet = CharSet.None, SetLastError = true, CallingConvention = CallingConvention.StdCall)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal unsafe static extern HBITMAP__* LoadBitmapA(HINSTANCE__* p0, sbyte* p1);
 
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
-	[DllImport("", ExactSpelling = false, CharSet = CharSet.None, SetLastError = true, CallingConvention = CallingConvention.StdCall, EntryPoint = "")]
+	[DllImport("gdi32", ExactSpelling = false, CharSet = CharSet.None, SetLastError = true, CallingConvention = CallingConvention.StdCall)]
 	internal unsafe static extern int DeleteDC(HDC__* p0);
 
 	[SuppressUnmanagedCodeSecurity]
-	[DllImport("", ExactSpelling = false, CharSet = CharSet.None, SetLastError = true, CallingConvention = CallingConvention.StdCall, EntryPoint = "")]
+	[DllImport("gdi32", ExactSpelling = false, CharSet = CharSet.None, SetLastError = true, CallingConvention = CallingConvention.StdCall)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	internal unsafe static extern HDC__* CreateCompatibleDC(HDC__* p0);
 
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
-	[DllImport("", ExactSpelling = false, CharSet = CharSet.None, SetLastError = true, CallingConvention = CallingConvention.StdCall, EntryPoint = "")]
+	[DllImport("gdi32", ExactSpelling = false, CharSet = CharSet.None, SetLastError = true, CallingConvention = CallingConvention.StdCall)]
 	internal unsafe static extern HDC__* CreateDCW(char* p0, char* p1, char* p2, _devicemodeW* p3);
 
 	[SuppressUnmanagedCodeSecurity]
-	[DllImport("", ExactSpelling = false, CharSet = CharSet.None, SetLastError = true, CallingConvention = CallingConvention.ThisCall, EntryPoint = "")]
+	[DllImport("GarnoRaEngine", ExactSpelling = false, CharSet = CharSet.None, SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	internal unsafe static extern double Mp4InfoGetDouble1(TMP4Info* p0);
 
 	[SuppressUnmanagedCodeSecurity]
-	[DllImport("", ExactSpelling = false, CharSet = CharSet.None, SetLastError = true, CallingConvention = CallingConvention.ThisCall, EntryPoint = "")]
+	[DllImport("GarnoRaEngine", ExactSpelling = false, CharSet = CharSet.None, SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	internal unsafe static extern ushort Mp4InfoGetUShort1(TMP4Info* p0);
 
-	[DllImport("", ExactSpelling = false, CharSet = CharSet.None, SetLastError = true, CallingConvention = CallingConvention.ThisCall, EntryPoint = "")]
+	[DllImport("GarnoRaEngine", ExactSpelling = false, CharSet = CharSet.None, SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	internal unsafe static extern ushort Mp4InfoGetUShort2(TMP4Info* p0);
 
 	[MethodImpl(MethodImplOptions.Unmanaged)]
-	[DllImport("", ExactSpelling = false, CharSet = CharSet.None, SetLastError = true, CallingConvention = CallingConvention.ThisCall, EntryPoint = "")]
+	[DllImport("GarnoRaEngine", ExactSpelling = false, CharSet = CharSet.None, SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
 	[SuppressUnmanagedCodeSecurity]
 	internal unsafe static extern double Mp4InfoGetDouble2(TMP4Info* p0);
 
 	[SuppressUnmanagedCodeSecurity]
-	[DllImport("", ExactSpelling = false, CharSet = CharSet.None, SetLastError = true, CallingConvention = CallingConvention.Cdecl, EntryPoint = "")]
+	[DllImport("GarnoRaEngine", ExactSpelling = false, CharSet = CharSet.None, SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[return: MarshalAs(UnmanagedType.U1)]
 	internal unsafe static extern bool Mp4InfoLoad(char* p0, TMP4Info* p1);
 
 	[SuppressUnmanagedCodeSecurity]
-	[DllImport("", ExactSpelling = false, CharSet = CharSet.None, SetLastError = true, CallingConvention = CallingConvention.ThisCall, EntryPoint = "")]
+	[DllImport("GarnoRaEngine", ExactSpelling = false, CharSet = CharSet.None, SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	internal unsafe static extern void Mp4InfoDestroy(TMP4Info* p0);
 
-	[DllImport("", ExactSpelling = false, CharSet = CharSet.None, SetLastError = true, CallingConvention = CallingConvention.ThisCall, EntryPoint = "")]
+	[DllImport("GarnoRaEngine", ExactSpelling = false, CharSet = CharSet.None, SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	internal unsafe static extern TMP4Info* Mp4InfoCreate(TMP4Info* p0);
 
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
-	[DllImport("", ExactSpelling = false, CharSet = CharSet.None, SetLastError = true, CallingConvention = CallingConvention.StdCall, EntryPoint = "")]
+	[DllImport("user32", ExactSpelling = false, CharSet = CharSet.None, SetLastError = true, CallingConvention = CallingConvention.StdCall)]
 	internal unsafe static extern int GetMonitorInfoW(HMONITOR__* p0, tagMONITORINFO* p1);
 
-	[DllImport("", ExactSpelling = false, CharSet = CharSet.None, SetLastError = true, CallingConvention = CallingConvention.StdCall, EntryPoint = "")]
+	[DllImport("user32", ExactSpelling = false, CharSet = CharSet.None, SetLastError = true, CallingConvention = CallingConvention.StdCall)]
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	internal unsafe static extern HMONITOR__* MonitorFromWindow(HWND__* p0, uint p1);
 
-	[DllImport("", ExactSpelling = false, CharSet = CharSet.None, SetLastError = true, CallingConvention = CallingConvention.StdCall, EntryPoint = "")]
+	[DllImport("user32", ExactSpelling = false, CharSet = CharSet.None, SetLastError = true, CallingConvention = CallingConvention.StdCall)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal unsafe static extern int GetWindowRect(HWND__* p0, tagRECT* p1);
 
 	[MethodImpl(MethodImplOptions.Unmanaged)]
-	[DllImport("", ExactSpelling = false, CharSet = CharSet.None, SetLastError = true, CallingConvention = CallingConvention.StdCall, EntryPoint = "")]
+	[DllImport("user32", ExactSpelling = false, CharSet = CharSet.None, SetLastError = true, CallingConvention = CallingConvention.StdCall)]
 	[SuppressUnmanagedCodeSecurity]
 	internal unsafe static extern HWND__* GetForegroundWindow();
 
 	[SuppressUnmanagedCodeSecurity]
-	[DllImport("", ExactSpelling = false, CharSet = CharSet.None, SetLastError = true, CallingConvention = CallingConvention.StdCall, EntryPoint = "")]
+	[DllImport("ole32", ExactSpelling = false, CharSet = CharSet.None, SetLastError = true, CallingConvention = CallingConvention.StdCall)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	internal unsafe static extern int CoCreateInstance(_GUID* p0, IUnknown* p1, uint p2, _GUID* p3, void** p4);
 
-	[DllImport("", ExactSpelling = false, CharSet = CharSet.None, SetLastError = true, CallingConvention = CallingConvention.StdCall, EntryPoint = "")]
+	[DllImport("ddraw", ExactSpelling = false, CharSet = CharSet.None, SetLastError = true, CallingConvention = CallingConvention.StdCall)]
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	internal unsafe static extern int DirectDrawCreate(_GUID* p0, IDirectDraw** p1, IUnknown* p2);
 
 	[MethodImpl(MethodImplOptions.Unmanaged)]
-	[DllImport("", ExactSpelling = false, CharSet = CharSet.None, SetLastError = true, CallingConvention = CallingConvention.Cdecl, EntryPoint = "")]
+	[DllImport("msvcrt", ExactSpelling = false, CharSet = CharSet.None, SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
 	[SuppressUnmanagedCodeSecurity]
 	internal unsafe static extern int strcpy_s(sbyte* p0, uint p1, sbyte* p2);
 
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
-	[DllImport("", ExactSpelling = false, CharSet = CharSet.None, SetLastError = true, CallingConvention = CallingConvention.StdCall, EntryPoint = "")]
+	[DllImport("ole32", ExactSpelling = false, CharSet = CharSet.None, SetLastError = true, CallingConvention = CallingConvention.StdCall)]
 	internal unsafe static extern void* CoTaskMemAlloc(uint p0);
 
-	[DllImport("", ExactSpelling = false, CharSet = CharSet.None, SetLastError = true, CallingConvention = CallingConvention.Cdecl, EntryPoint = "")]
+	[DllImport("GarnoRaEngine", ExactSpelling = false, CharSet = CharSet.None, SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[return: MarshalAs(UnmanagedType.U1)]
@@ -322,399 +323,409 @@ internal partial class Module1
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[return: MarshalAs(UnmanagedType.U1)]
-	[DllImport("", ExactSpelling = false, CharSet = CharSet.None, SetLastError = true, CallingConvention = CallingConvention.ThisCall, EntryPoint = "")]
+	[DllImport("GarnoRaEngine", ExactSpelling = false, CharSet = CharSet.None, SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
 	internal unsafe static extern bool RecorderQuery1(TBBGamesRecorder* p0, uint p1);
 
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
-	[DllImport("", ExactSpelling = false, CharSet = CharSet.None, SetLastError = true, CallingConvention = CallingConvention.ThisCall, EntryPoint = "")]
+	[DllImport("GarnoRaEngine", ExactSpelling = false, CharSet = CharSet.None, SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
 	[return: MarshalAs(UnmanagedType.U1)]
 	internal unsafe static extern bool RecorderQuery2(TBBGamesRecorder* p0, uint p1);
 
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
-	[DllImport("", ExactSpelling = false, CharSet = CharSet.None, SetLastError = true, CallingConvention = CallingConvention.Cdecl, EntryPoint = "")]
+	[DllImport("GarnoRaEngine", ExactSpelling = false, CharSet = CharSet.None, SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
 	[return: MarshalAs(UnmanagedType.U1)]
 	internal unsafe static extern bool GetDisplays(TFBXDisplayDescription* p0, uint* p1);
 
 	[SuppressUnmanagedCodeSecurity]
-	[DllImport("", ExactSpelling = false, CharSet = CharSet.None, SetLastError = true, CallingConvention = CallingConvention.Cdecl, EntryPoint = "")]
+	[DllImport("GarnoRaEngine", ExactSpelling = false, CharSet = CharSet.None, SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	internal unsafe static extern uint NativeHelper1(char* p0, uint p1);
 
-	[DllImport("", ExactSpelling = false, CharSet = CharSet.None, SetLastError = true, CallingConvention = CallingConvention.ThisCall, EntryPoint = "")]
+	[DllImport("GarnoRaEngine", ExactSpelling = false, CharSet = CharSet.None, SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	internal unsafe static extern void RecorderSetFlag01(TBBGamesRecorder* p0, [MarshalAs(UnmanagedType.U1)] bool p1);
 
-	[DllImport("", ExactSpelling = false, CharSet = CharSet.None, SetLastError = true, CallingConvention = CallingConvention.ThisCall, EntryPoint = "")]
+	[DllImport("GarnoRaEngine", ExactSpelling = false, CharSet = CharSet.None, SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[return: MarshalAs(UnmanagedType.U1)]
 	internal unsafe static extern bool RecorderQuery3(TBBGamesRecorder* p0);
 
 	[SuppressUnmanagedCodeSecurity]
-	[DllImport("", ExactSpelling = false, CharSet = CharSet.None, SetLastError = true, CallingConvention = CallingConvention.ThisCall, EntryPoint = "")]
+	[DllImport("GarnoRaEngine", ExactSpelling = false, CharSet = CharSet.None, SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	internal unsafe static extern void RecorderCall01(TBBGamesRecorder* p0);
 
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
-	[DllImport("", ExactSpelling = false, CharSet = CharSet.None, SetLastError = true, CallingConvention = CallingConvention.ThisCall, EntryPoint = "")]
+	[DllImport("GarnoRaEngine", ExactSpelling = false, CharSet = CharSet.None, SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
 	internal unsafe static extern void RecorderCall02(TBBGamesRecorder* p0);
 
-	[DllImport("", ExactSpelling = false, CharSet = CharSet.None, SetLastError = true, CallingConvention = CallingConvention.Cdecl, EntryPoint = "")]
+	[DllImport("GarnoRaEngine", ExactSpelling = false, CharSet = CharSet.None, SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal unsafe static extern int NativeHelper2(char* p0);
 
 	[MethodImpl(MethodImplOptions.Unmanaged)]
-	[DllImport("", ExactSpelling = false, CharSet = CharSet.None, SetLastError = true, CallingConvention = CallingConvention.Cdecl, EntryPoint = "")]
+	[DllImport("GarnoRaEngine", ExactSpelling = false, CharSet = CharSet.None, SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
 	[SuppressUnmanagedCodeSecurity]
 	internal unsafe static extern void NativeHelper3(int p0, char* p1, int p2);
 
-	[DllImport("", ExactSpelling = false, CharSet = CharSet.None, SetLastError = true, CallingConvention = CallingConvention.ThisCall, EntryPoint = "")]
+	[DllImport("GarnoRaEngine", ExactSpelling = false, CharSet = CharSet.None, SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal unsafe static extern void RecorderCall03(TBBGamesRecorder* p0);
 
-	[DllImport("", ExactSpelling = false, CharSet = CharSet.None, SetLastError = true, CallingConvention = CallingConvention.ThisCall, EntryPoint = "")]
+	[DllImport("GarnoRaEngine", ExactSpelling = false, CharSet = CharSet.None, SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal unsafe static extern void RecorderSetWindow(TBBGamesRecorder* p0, HWND__* p1);
 
 	[SuppressUnmanagedCodeSecurity]
-	[DllImport("", ExactSpelling = false, CharSet = CharSet.None, SetLastError = true, CallingConvention = CallingConvention.ThisCall, EntryPoint = "")]
+	[DllImport("GarnoRaEngine", ExactSpelling = false, CharSet = CharSet.None, SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	internal unsafe static extern void RecorderSetText01(TBBGamesRecorder* p0, char* p1);
 
-	[DllImport("", ExactSpelling = false, CharSet = CharSet.None, SetLastError = true, CallingConvention = CallingConvention.ThisCall, EntryPoint = "")]
+	[DllImport("GarnoRaEngine", ExactSpelling = false, CharSet = CharSet.None, SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	internal unsafe static extern void RecorderSetTexts(TBBGamesRecorder* p0, char* p1, char* p2, char* p3, [MarshalAs(UnmanagedType.U1)] bool p4);
 
 	[MethodImpl(MethodImplOptions.Unmanaged)]
-	[DllImport("", ExactSpelling = false, CharSet = CharSet.None, SetLastError = true, CallingConvention = CallingConvention.ThisCall, EntryPoint = "")]
+	[DllImport("GarnoRaEngine", ExactSpelling = false, CharSet = CharSet.None, SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
 	[SuppressUnmanagedCodeSecurity]
 	internal unsafe static extern void RecorderSetFlag02(TBBGamesRecorder* p0, [MarshalAs(UnmanagedType.U1)] bool p1);
 
 	[MethodImpl(MethodImplOptions.Unmanaged)]
-	[DllImport("", ExactSpelling = false, CharSet = CharSet.None, SetLastError = true, CallingConvention = CallingConvention.ThisCall, EntryPoint = "")]
+	[DllImport("GarnoRaEngine", ExactSpelling = false, CharSet = CharSet.None, SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
 	[SuppressUnmanagedCodeSecurity]
 	internal unsafe static extern void RecorderSetMicrophoneBehaviour(TBBGamesRecorder* p0, TMicrophoneBehaviour p1);
 
 	[MethodImpl(MethodImplOptions.Unmanaged)]
-	[DllImport("", ExactSpelling = false, CharSet = CharSet.None, SetLastError = true, CallingConvention = CallingConvention.ThisCall, EntryPoint = "")]
+	[DllImport("GarnoRaEngine", ExactSpelling = false, CharSet = CharSet.None, SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
 	[SuppressUnmanagedCodeSecurity]
 	internal unsafe static extern void RecorderSetFlag03(TBBGamesRecorder* p0, [MarshalAs(UnmanagedType.U1)] bool p1);
 
 	[SuppressUnmanagedCodeSecurity]
-	[DllImport("", ExactSpelling = false, CharSet = CharSet.None, SetLastError = true, CallingConvention = CallingConvention.ThisCall, EntryPoint = "")]
+	[DllImport("GarnoRaEngine", ExactSpelling = false, CharSet = CharSet.None, SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	internal unsafe static extern void RecorderSetFlags01(TBBGamesRecorder* p0, [MarshalAs(UnmanagedType.U1)] bool p1, [MarshalAs(UnmanagedType.U1)] bool p2);
 
 	[MethodImpl(MethodImplOptions.Unmanaged)]
-	[DllImport("", ExactSpelling = false, CharSet = CharSet.None, SetLastError = true, CallingConvention = CallingConvention.ThisCall, EntryPoint = "")]
+	[DllImport("GarnoRaEngine", ExactSpelling = false, CharSet = CharSet.None, SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
 	[SuppressUnmanagedCodeSecurity]
 	internal unsafe static extern void RecorderSetFlag04(TBBGamesRecorder* p0, [MarshalAs(UnmanagedType.U1)] bool p1);
 
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
-	[DllImport("", ExactSpelling = false, CharSet = CharSet.None, SetLastError = true, CallingConvention = CallingConvention.ThisCall, EntryPoint = "")]
+	[DllImport("GarnoRaEngine", ExactSpelling = false, CharSet = CharSet.None, SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
 	internal unsafe static extern void RecorderSetText02(TBBGamesRecorder* p0, char* p1);
 
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
-	[DllImport("", ExactSpelling = false, CharSet = CharSet.None, SetLastError = true, CallingConvention = CallingConvention.ThisCall, EntryPoint = "")]
+	[DllImport("GarnoRaEngine", ExactSpelling = false, CharSet = CharSet.None, SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
 	internal unsafe static extern void RecorderSetRect01(TBBGamesRecorder* p0, int p1, int p2, int p3, int p4);
 
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
-	[DllImport("", ExactSpelling = false, CharSet = CharSet.None, SetLastError = true, CallingConvention = CallingConvention.ThisCall, EntryPoint = "")]
+	[DllImport("GarnoRaEngine", ExactSpelling = false, CharSet = CharSet.None, SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
 	internal unsafe static extern void RecorderSetFullscreenCapturerType(TBBGamesRecorder* p0, TFBXFullscreenCapturerType p1);
 
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
-	[DllImport("", ExactSpelling = false, CharSet = CharSet.None, SetLastError = true, CallingConvention = CallingConvention.ThisCall, EntryPoint = "")]
+	[DllImport("GarnoRaEngine", ExactSpelling = false, CharSet = CharSet.None, SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
 	internal unsafe static extern void RecorderSetGlobalCaptureMode(TBBGamesRecorder* p0, TGlobalCaptureModes p1);
 
 	[SuppressUnmanagedCodeSecurity]
-	[DllImport("", ExactSpelling = false, CharSet = CharSet.None, SetLastError = true, CallingConvention = CallingConvention.ThisCall, EntryPoint = "")]
+	[DllImport("GarnoRaEngine", ExactSpelling = false, CharSet = CharSet.None, SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	internal unsafe static extern void RecorderSetFlag05(TBBGamesRecorder* p0, [MarshalAs(UnmanagedType.U1)] bool p1);
 
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
-	[DllImport("", ExactSpelling = false, CharSet = CharSet.None, SetLastError = true, CallingConvention = CallingConvention.ThisCall, EntryPoint = "")]
+	[DllImport("GarnoRaEngine", ExactSpelling = false, CharSet = CharSet.None, SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
 	internal unsafe static extern void RecorderSetValue01(TBBGamesRecorder* p0, uint p1);
 
-	[DllImport("", ExactSpelling = false, CharSet = CharSet.None, SetLastError = true, CallingConvention = CallingConvention.ThisCall, EntryPoint = "")]
+	[DllImport("GarnoRaEngine", ExactSpelling = false, CharSet = CharSet.None, SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal unsafe static extern void RecorderSetFloat01(TBBGamesRecorder* p0, float p1);
 
 	[MethodImpl(MethodImplOptions.Unmanaged)]
-	[DllImport("", ExactSpelling = false, CharSet = CharSet.None, SetLastError = true, CallingConvention = CallingConvention.ThisCall, EntryPoint = "")]
+	[DllImport("GarnoRaEngine", ExactSpelling = false, CharSet = CharSet.None, SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
 	[SuppressUnmanagedCodeSecurity]
 	internal unsafe static extern void RecorderSetFloat02(TBBGamesRecorder* p0, float p1);
 
 	[SuppressUnmanagedCodeSecurity]
-	[DllImport("", ExactSpelling = false, CharSet = CharSet.None, SetLastError = true, CallingConvention = CallingConvention.ThisCall, EntryPoint = "")]
+	[DllImport("GarnoRaEngine", ExactSpelling = false, CharSet = CharSet.None, SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	internal unsafe static extern void RecorderSetFlag06(TBBGamesRecorder* p0, [MarshalAs(UnmanagedType.U1)] bool p1);
 
 	[MethodImpl(MethodImplOptions.Unmanaged)]
-	[DllImport("", ExactSpelling = false, CharSet = CharSet.None, SetLastError = true, CallingConvention = CallingConvention.ThisCall, EntryPoint = "")]
+	[DllImport("GarnoRaEngine", ExactSpelling = false, CharSet = CharSet.None, SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
 	[SuppressUnmanagedCodeSecurity]
 	internal unsafe static extern void RecorderSetFlag07(TBBGamesRecorder* p0, [MarshalAs(UnmanagedType.U1)] bool p1);
 
 	[SuppressUnmanagedCodeSecurity]
-	[DllImport("", ExactSpelling = false, CharSet = CharSet.None, SetLastError = true, CallingConvention = CallingConvention.ThisCall, EntryPoint = "")]
+	[DllImport("GarnoRaEngine", ExactSpelling = false, CharSet = CharSet.None, SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	internal unsafe static extern void RecorderSetStreamerProtocol(TBBGamesRecorder* p0, TBBStreamerProtocol p1);
 
 	[SuppressUnmanagedCodeSecurity]
-	[DllImport("", ExactSpelling = false, CharSet = CharSet.None, SetLastError = true, CallingConvention = CallingConvention.ThisCall, EntryPoint = "")]
+	[DllImport("GarnoRaEngine", ExactSpelling = false, CharSet = CharSet.None, SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	internal unsafe static extern void RecorderSetRtmpBitrateMode(TBBGamesRecorder* p0, TRTMPBitrateMode p1);
 
 	[SuppressUnmanagedCodeSecurity]
-	[DllImport("", ExactSpelling = false, CharSet = CharSet.None, SetLastError = true, CallingConvention = CallingConvention.ThisCall, EntryPoint = "")]
+	[DllImport("GarnoRaEngine", ExactSpelling = false, CharSet = CharSet.None, SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	internal unsafe static extern void RecorderSetValue02(TBBGamesRecorder* p0, uint p1);
 
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
-	[DllImport("", ExactSpelling = false, CharSet = CharSet.None, SetLastError = true, CallingConvention = CallingConvention.ThisCall, EntryPoint = "")]
+	[DllImport("GarnoRaEngine", ExactSpelling = false, CharSet = CharSet.None, SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
 	internal unsafe static extern void RecorderSetValue64(TBBGamesRecorder* p0, ulong p1);
 
-	[DllImport("", ExactSpelling = false, CharSet = CharSet.None, SetLastError = true, CallingConvention = CallingConvention.ThisCall, EntryPoint = "")]
+	[DllImport("GarnoRaEngine", ExactSpelling = false, CharSet = CharSet.None, SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal unsafe static extern void RecorderSetValue03(TBBGamesRecorder* p0, uint p1);
 
 	[SuppressUnmanagedCodeSecurity]
-	[DllImport("", ExactSpelling = false, CharSet = CharSet.None, SetLastError = true, CallingConvention = CallingConvention.ThisCall, EntryPoint = "")]
+	[DllImport("GarnoRaEngine", ExactSpelling = false, CharSet = CharSet.None, SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	internal unsafe static extern void RecorderSetValue04(TBBGamesRecorder* p0, uint p1);
 
 	[MethodImpl(MethodImplOptions.Unmanaged)]
-	[DllImport("", ExactSpelling = false, CharSet = CharSet.None, SetLastError = true, CallingConvention = CallingConvention.ThisCall, EntryPoint = "")]
+	[DllImport("GarnoRaEngine", ExactSpelling = false, CharSet = CharSet.None, SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
 	[SuppressUnmanagedCodeSecurity]
 	internal unsafe static extern void RecorderSetFlag08(TBBGamesRecorder* p0, [MarshalAs(UnmanagedType.U1)] bool p1);
 
-	[DllImport("", ExactSpelling = false, CharSet = CharSet.None, SetLastError = true, CallingConvention = CallingConvention.ThisCall, EntryPoint = "")]
+	[DllImport("GarnoRaEngine", ExactSpelling = false, CharSet = CharSet.None, SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal unsafe static extern void RecorderSetRect02(TBBGamesRecorder* p0, int p1, int p2, int p3, int p4);
 
-	[DllImport("", ExactSpelling = false, CharSet = CharSet.None, SetLastError = true, CallingConvention = CallingConvention.ThisCall, EntryPoint = "")]
+	[DllImport("GarnoRaEngine", ExactSpelling = false, CharSet = CharSet.None, SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal unsafe static extern void RecorderSetFlag09(TBBGamesRecorder* p0, [MarshalAs(UnmanagedType.U1)] bool p1);
 
 	[SuppressUnmanagedCodeSecurity]
-	[DllImport("", ExactSpelling = false, CharSet = CharSet.None, SetLastError = true, CallingConvention = CallingConvention.ThisCall, EntryPoint = "")]
+	[DllImport("GarnoRaEngine", ExactSpelling = false, CharSet = CharSet.None, SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	internal unsafe static extern void RecorderSetFrameRateType(TBBGamesRecorder* p0, TFrameRateTypes p1);
 
-	[DllImport("", ExactSpelling = false, CharSet = CharSet.None, SetLastError = true, CallingConvention = CallingConvention.ThisCall, EntryPoint = "")]
+	[DllImport("GarnoRaEngine", ExactSpelling = false, CharSet = CharSet.None, SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	internal unsafe static extern void RecorderSetSize01(TBBGamesRecorder* p0, int p1, int p2, uint p3);
 
-	[DllImport("", ExactSpelling = false, CharSet = CharSet.None, SetLastError = true, CallingConvention = CallingConvention.ThisCall, EntryPoint = "")]
+	[DllImport("GarnoRaEngine", ExactSpelling = false, CharSet = CharSet.None, SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	internal unsafe static extern void RecorderSetValue05(TBBGamesRecorder* p0, uint p1);
 
 	[SuppressUnmanagedCodeSecurity]
-	[DllImport("", ExactSpelling = false, CharSet = CharSet.None, SetLastError = true, CallingConvention = CallingConvention.ThisCall, EntryPoint = "")]
+	[DllImport("GarnoRaEngine", ExactSpelling = false, CharSet = CharSet.None, SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	internal unsafe static extern void RecorderSetFlag10(TBBGamesRecorder* p0, [MarshalAs(UnmanagedType.U1)] bool p1);
 
-	[DllImport("", ExactSpelling = false, CharSet = CharSet.None, SetLastError = true, CallingConvention = CallingConvention.ThisCall, EntryPoint = "")]
+	[DllImport("GarnoRaEngine", ExactSpelling = false, CharSet = CharSet.None, SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	internal unsafe static extern void RecorderSetOptions01(TBBGamesRecorder* p0, [MarshalAs(UnmanagedType.U1)] bool p1, char* p2, int p3, [MarshalAs(UnmanagedType.U1)] bool p4, [MarshalAs(UnmanagedType.U1)] bool p5, RECTF p6, double p7, [MarshalAs(UnmanagedType.U1)] bool p8, [MarshalAs(UnmanagedType.U1)] bool p9);
 
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
-	[DllImport("", ExactSpelling = false, CharSet = CharSet.None, SetLastError = true, CallingConvention = CallingConvention.ThisCall, EntryPoint = "")]
+	[DllImport("GarnoRaEngine", ExactSpelling = false, CharSet = CharSet.None, SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
 	internal unsafe static extern void RecorderSetFlag11(TBBGamesRecorder* p0, [MarshalAs(UnmanagedType.U1)] bool p1);
 
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
-	[DllImport("", ExactSpelling = false, CharSet = CharSet.None, SetLastError = true, CallingConvention = CallingConvention.ThisCall, EntryPoint = "")]
+	[DllImport("GarnoRaEngine", ExactSpelling = false, CharSet = CharSet.None, SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
 	internal unsafe static extern void RecorderSetInt01(TBBGamesRecorder* p0, int p1);
 
-	[DllImport("", ExactSpelling = false, CharSet = CharSet.None, SetLastError = true, CallingConvention = CallingConvention.ThisCall, EntryPoint = "")]
+	[DllImport("GarnoRaEngine", ExactSpelling = false, CharSet = CharSet.None, SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	internal unsafe static extern void RecorderSetInt02(TBBGamesRecorder* p0, int p1);
 
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
-	[DllImport("", ExactSpelling = false, CharSet = CharSet.None, SetLastError = true, CallingConvention = CallingConvention.ThisCall, EntryPoint = "")]
+	[DllImport("GarnoRaEngine", ExactSpelling = false, CharSet = CharSet.None, SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
 	internal unsafe static extern void RecorderSetValue06(TBBGamesRecorder* p0, uint p1);
 
 	[MethodImpl(MethodImplOptions.Unmanaged)]
-	[DllImport("", ExactSpelling = false, CharSet = CharSet.None, SetLastError = true, CallingConvention = CallingConvention.ThisCall, EntryPoint = "")]
+	[DllImport("GarnoRaEngine", ExactSpelling = false, CharSet = CharSet.None, SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
 	[SuppressUnmanagedCodeSecurity]
 	internal unsafe static extern void RecorderSetOptions02(TBBGamesRecorder* p0, [MarshalAs(UnmanagedType.U1)] bool p1, [MarshalAs(UnmanagedType.U1)] bool p2, [MarshalAs(UnmanagedType.U1)] bool p3, [MarshalAs(UnmanagedType.U1)] bool p4, int p5, int p6, [MarshalAs(UnmanagedType.U1)] bool p7, [MarshalAs(UnmanagedType.U1)] bool p8, [MarshalAs(UnmanagedType.U1)] bool p9);
 
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
-	[DllImport("", ExactSpelling = false, CharSet = CharSet.None, SetLastError = true, CallingConvention = CallingConvention.ThisCall, EntryPoint = "")]
+	[DllImport("GarnoRaEngine", ExactSpelling = false, CharSet = CharSet.None, SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
 	internal unsafe static extern void RecorderSetRecordCursorMode(TBBGamesRecorder* p0, TRecordCursorModes p1);
 
-	[DllImport("", ExactSpelling = false, CharSet = CharSet.None, SetLastError = true, CallingConvention = CallingConvention.ThisCall, EntryPoint = "")]
+	[DllImport("GarnoRaEngine", ExactSpelling = false, CharSet = CharSet.None, SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal unsafe static extern void RecorderSetInt03(TBBGamesRecorder* p0, int p1);
 
-	[DllImport("", ExactSpelling = false, CharSet = CharSet.None, SetLastError = true, CallingConvention = CallingConvention.ThisCall, EntryPoint = "")]
+	[DllImport("GarnoRaEngine", ExactSpelling = false, CharSet = CharSet.None, SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal unsafe static extern void RecorderSetInt04(TBBGamesRecorder* p0, int p1);
 
-	[DllImport("", ExactSpelling = false, CharSet = CharSet.None, SetLastError = true, CallingConvention = CallingConvention.ThisCall, EntryPoint = "")]
+	[DllImport("GarnoRaEngine", ExactSpelling = false, CharSet = CharSet.None, SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal unsafe static extern void RecorderSetText03(TBBGamesRecorder* p0, char* p1);
 
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
-	[DllImport("", ExactSpelling = false, CharSet = CharSet.None, SetLastError = true, CallingConvention = CallingConvention.ThisCall, EntryPoint = "")]
+	[DllImport("GarnoRaEngine", ExactSpelling = false, CharSet = CharSet.None, SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
 	internal unsafe static extern void RecorderSetText04(TBBGamesRecorder* p0, char* p1);
 
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
-	[DllImport("", ExactSpelling = false, CharSet = CharSet.None, SetLastError = true, CallingConvention = CallingConvention.ThisCall, EntryPoint = "")]
+	[DllImport("GarnoRaEngine", ExactSpelling = false, CharSet = CharSet.None, SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
 	internal unsafe static extern void RecorderSetIndexedTexts(TBBGamesRecorder* p0, int p1, char* p2, char* p3);
 
 	[SuppressUnmanagedCodeSecurity]
-	[DllImport("", ExactSpelling = false, CharSet = CharSet.None, SetLastError = true, CallingConvention = CallingConvention.ThisCall, EntryPoint = "")]
+	[DllImport("GarnoRaEngine", ExactSpelling = false, CharSet = CharSet.None, SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	internal unsafe static extern void RecorderSetInt05(TBBGamesRecorder* p0, int p1);
 
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
-	[DllImport("", ExactSpelling = false, CharSet = CharSet.None, SetLastError = true, CallingConvention = CallingConvention.ThisCall, EntryPoint = "")]
+	[DllImport("GarnoRaEngine", ExactSpelling = false, CharSet = CharSet.None, SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
 	internal unsafe static extern void RecorderSetFlag12(TBBGamesRecorder* p0, [MarshalAs(UnmanagedType.U1)] bool p1);
 
-	[DllImport("", ExactSpelling = false, CharSet = CharSet.None, SetLastError = true, CallingConvention = CallingConvention.ThisCall, EntryPoint = "")]
+	[DllImport("GarnoRaEngine", ExactSpelling = false, CharSet = CharSet.None, SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal unsafe static extern void RecorderSetText05(TBBGamesRecorder* p0, char* p1);
 
-	[DllImport("", ExactSpelling = false, CharSet = CharSet.None, SetLastError = true, CallingConvention = CallingConvention.ThisCall, EntryPoint = "")]
+	[DllImport("GarnoRaEngine", ExactSpelling = false, CharSet = CharSet.None, SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal unsafe static extern void RecorderSetInt06(TBBGamesRecorder* p0, int p1);
 
 	[MethodImpl(MethodImplOptions.Unmanaged)]
-	[DllImport("", ExactSpelling = false, CharSet = CharSet.None, SetLastError = true, CallingConvention = CallingConvention.ThisCall, EntryPoint = "")]
+	[DllImport("GarnoRaEngine", ExactSpelling = false, CharSet = CharSet.None, SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
 	[SuppressUnmanagedCodeSecurity]
 	internal unsafe static extern void RecorderSetValue07(TBBGamesRecorder* p0, uint p1);
 
 	[MethodImpl(MethodImplOptions.Unmanaged)]
-	[DllImport("", ExactSpelling = false, CharSet = CharSet.None, SetLastError = true, CallingConvention = CallingConvention.ThisCall, EntryPoint = "")]
+	[DllImport("GarnoRaEngine", ExactSpelling = false, CharSet = CharSet.None, SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
 	[SuppressUnmanagedCodeSecurity]
 	internal unsafe static extern void RecorderSetValue08(TBBGamesRecorder* p0, uint p1);
 
-	[DllImport("", ExactSpelling = false, CharSet = CharSet.None, SetLastError = true, CallingConvention = CallingConvention.ThisCall, EntryPoint = "")]
+	[DllImport("GarnoRaEngine", ExactSpelling = false, CharSet = CharSet.None, SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	internal unsafe static extern void RecorderSetSize02(TBBGamesRecorder* p0, int p1, int p2, uint p3);
 
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
-	[DllImport("", ExactSpelling = false, CharSet = CharSet.None, SetLastError = true, CallingConvention = CallingConvention.ThisCall, EntryPoint = "")]
+	[DllImport("GarnoRaEngine", ExactSpelling = false, CharSet = CharSet.None, SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
 	internal unsafe static extern void RecorderSetNoiseReduction(TBBGamesRecorder* p0, [MarshalAs(UnmanagedType.U1)] bool p1, float p2, TNoiseReductionModel p3);
 
 	[MethodImpl(MethodImplOptions.Unmanaged)]
-	[DllImport("", ExactSpelling = false, CharSet = CharSet.None, SetLastError = true, CallingConvention = CallingConvention.ThisCall, EntryPoint = "")]
+	[DllImport("GarnoRaEngine", ExactSpelling = false, CharSet = CharSet.None, SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
 	[SuppressUnmanagedCodeSecurity]
 	internal unsafe static extern void RecorderSetOptions03(TBBGamesRecorder* p0, [MarshalAs(UnmanagedType.U1)] bool p1, char* p2, [MarshalAs(UnmanagedType.U1)] bool p3, char* p4, [MarshalAs(UnmanagedType.U1)] bool p5);
 
-	[DllImport("", ExactSpelling = false, CharSet = CharSet.None, SetLastError = true, CallingConvention = CallingConvention.ThisCall, EntryPoint = "")]
+	[DllImport("GarnoRaEngine", ExactSpelling = false, CharSet = CharSet.None, SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	internal unsafe static extern void RecorderSetIndexedText01(TBBGamesRecorder* p0, int p1, char* p2);
 
 	[MethodImpl(MethodImplOptions.Unmanaged)]
-	[DllImport("", ExactSpelling = false, CharSet = CharSet.None, SetLastError = true, CallingConvention = CallingConvention.ThisCall, EntryPoint = "")]
+	[DllImport("GarnoRaEngine", ExactSpelling = false, CharSet = CharSet.None, SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
 	[SuppressUnmanagedCodeSecurity]
 	internal unsafe static extern void RecorderSetIndexedText02(TBBGamesRecorder* p0, int p1, char* p2);
 
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
-	[DllImport("", ExactSpelling = false, CharSet = CharSet.None, SetLastError = true, CallingConvention = CallingConvention.ThisCall, EntryPoint = "")]
+	[DllImport("GarnoRaEngine", ExactSpelling = false, CharSet = CharSet.None, SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
 	internal unsafe static extern void RecorderCall04(TBBGamesRecorder* p0);
 
 	[MethodImpl(MethodImplOptions.Unmanaged)]
-	[DllImport("", ExactSpelling = false, CharSet = CharSet.None, SetLastError = true, CallingConvention = CallingConvention.ThisCall, EntryPoint = "")]
+	[DllImport("GarnoRaEngine", ExactSpelling = false, CharSet = CharSet.None, SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
 	[SuppressUnmanagedCodeSecurity]
 	internal unsafe static extern void RecorderDestroy(TBBGamesRecorder* p0);
 
+	/// <summary>
+	/// Hands the engine the five callbacks (state, file recorded, clips progress, statistics,
+	/// capture-parameter update, in that order) and the user data it passes back to each.
+	/// </summary>
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
-	[DllImport("", ExactSpelling = false, CharSet = CharSet.None, SetLastError = true, CallingConvention = CallingConvention.ThisCall, EntryPoint = "")]
+	[DllImport("GarnoRaEngine", ExactSpelling = false, CharSet = CharSet.None, SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
+	internal unsafe static extern void RecorderSetCallbacks(TBBGamesRecorder* p0, void* p1, void* p2, void* p3, void* p4, void* p5, void* p6);
+
+	[MethodImpl(MethodImplOptions.Unmanaged)]
+	[SuppressUnmanagedCodeSecurity]
+	[DllImport("GarnoRaEngine", ExactSpelling = false, CharSet = CharSet.None, SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
 	internal unsafe static extern TBBGamesRecorder* RecorderCreate(TBBGamesRecorder* p0);
 
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
-	[DllImport("", ExactSpelling = false, CharSet = CharSet.None, SetLastError = true, CallingConvention = CallingConvention.Cdecl, EntryPoint = "")]
+	[DllImport("msvcrt", ExactSpelling = false, CharSet = CharSet.None, SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
 	internal unsafe static extern void* memmove(void* p0, void* p1, uint p2);
 
 	[SuppressUnmanagedCodeSecurity]
-	[DllImport("", ExactSpelling = false, CharSet = CharSet.None, SetLastError = true, CallingConvention = CallingConvention.Cdecl, EntryPoint = "")]
+	[DllImport("msvcrt", ExactSpelling = false, CharSet = CharSet.None, SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	internal unsafe static extern void StdThrowA(sbyte* p0);
 
 	[MethodImpl(MethodImplOptions.Unmanaged)]
-	[DllImport("", ExactSpelling = false, CharSet = CharSet.None, SetLastError = true, CallingConvention = CallingConvention.Cdecl, EntryPoint = "")]
+	[DllImport("msvcrt", ExactSpelling = false, CharSet = CharSet.None, SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
 	[SuppressUnmanagedCodeSecurity]
 	internal static extern void ThrowBadAlloc();
 
+	[DllImport("msvcrt", EntryPoint = "malloc")]
 	[MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
 	[SuppressUnmanagedCodeSecurity]
 	internal unsafe static extern void* @new(uint p0);
 
 	[MethodImpl(MethodImplOptions.Unmanaged)]
-	[DllImport("", ExactSpelling = false, CharSet = CharSet.None, SetLastError = true, CallingConvention = CallingConvention.Cdecl, EntryPoint = "")]
+	[DllImport("msvcrt", ExactSpelling = false, CharSet = CharSet.None, SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
 	[SuppressUnmanagedCodeSecurity]
 	internal unsafe static extern void __CxxUnregisterExceptionObject(void* p0, int p1);
 
-	[DllImport("", ExactSpelling = false, CharSet = CharSet.None, SetLastError = true, CallingConvention = CallingConvention.Cdecl, EntryPoint = "")]
+	[DllImport("msvcrt", ExactSpelling = false, CharSet = CharSet.None, SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	internal static extern int __CxxQueryExceptionSize();
 
 	[MethodImpl(MethodImplOptions.Unmanaged)]
-	[DllImport("", ExactSpelling = false, CharSet = CharSet.None, SetLastError = true, CallingConvention = CallingConvention.Cdecl, EntryPoint = "")]
+	[DllImport("msvcrt", ExactSpelling = false, CharSet = CharSet.None, SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
 	[SuppressUnmanagedCodeSecurity]
 	internal unsafe static extern int __CxxDetectRethrow(void* p0);
 
 	[MethodImpl(MethodImplOptions.Unmanaged)]
-	[DllImport("", ExactSpelling = false, CharSet = CharSet.None, SetLastError = true, CallingConvention = CallingConvention.Cdecl, EntryPoint = "")]
+	[DllImport("msvcrt", ExactSpelling = false, CharSet = CharSet.None, SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
 	[SuppressUnmanagedCodeSecurity]
 	internal unsafe static extern int __CxxRegisterExceptionObject(void* p0, void* p1);
 
-	[DllImport("", ExactSpelling = false, CharSet = CharSet.None, SetLastError = true, CallingConvention = CallingConvention.Cdecl, EntryPoint = "")]
+	[DllImport("msvcrt", ExactSpelling = false, CharSet = CharSet.None, SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	internal unsafe static extern int __CxxExceptionFilter(void* p0, void* p1, int p2, void* p3);
 
-	[DllImport("", ExactSpelling = false, CharSet = CharSet.None, SetLastError = true, CallingConvention = CallingConvention.StdCall, EntryPoint = "")]
+	[DllImport("msvcrt", ExactSpelling = false, CharSet = CharSet.None, SetLastError = true, CallingConvention = CallingConvention.StdCall)]
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	internal unsafe static extern void _CxxThrowException(void* p0, _s__ThrowInfo* p1);
 
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
-	[DllImport("", ExactSpelling = false, CharSet = CharSet.None, SetLastError = true, CallingConvention = CallingConvention.StdCall, EntryPoint = "")]
+	[DllImport("kernel32", ExactSpelling = false, CharSet = CharSet.None, SetLastError = true, CallingConvention = CallingConvention.StdCall)]
 	internal unsafe static extern int WideCharToMultiByte(uint p0, uint p1, char* p2, int p3, sbyte* p4, int p5, sbyte* p6, int* p7);
 
 	[SuppressUnmanagedCodeSecurity]
@@ -735,219 +746,229 @@ internal partial class Module1
 
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
-	[DllImport("", ExactSpelling = false, CharSet = CharSet.None, SetLastError = true, CallingConvention = CallingConvention.Cdecl, EntryPoint = "")]
+	[DllImport("GarnoRaEngine", ExactSpelling = false, CharSet = CharSet.None, SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
 	[return: MarshalAs(UnmanagedType.U1)]
-	internal static extern bool NativeQuery2();
+	internal static extern bool CanUseAMDVCEEnc();
 
 	[SuppressUnmanagedCodeSecurity]
-	[DllImport("", ExactSpelling = false, CharSet = CharSet.None, SetLastError = true, CallingConvention = CallingConvention.Cdecl, EntryPoint = "")]
+	[DllImport("GarnoRaEngine", ExactSpelling = false, CharSet = CharSet.None, SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[return: MarshalAs(UnmanagedType.U1)]
-	internal static extern bool NativeQuery3();
+	internal static extern bool CanUsex264vfwEnc();
 
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
-	[DllImport("", ExactSpelling = false, CharSet = CharSet.None, SetLastError = true, CallingConvention = CallingConvention.Cdecl, EntryPoint = "")]
+	[DllImport("GarnoRaEngine", ExactSpelling = false, CharSet = CharSet.None, SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
 	[return: MarshalAs(UnmanagedType.U1)]
-	internal static extern bool NativeQuery4();
+	internal static extern bool CanUseLibAvEnc();
 
 	[MethodImpl(MethodImplOptions.Unmanaged)]
-	[DllImport("", ExactSpelling = false, CharSet = CharSet.None, SetLastError = true, CallingConvention = CallingConvention.Cdecl, EntryPoint = "")]
+	[DllImport("GarnoRaEngine", ExactSpelling = false, CharSet = CharSet.None, SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
 	[SuppressUnmanagedCodeSecurity]
 	[return: MarshalAs(UnmanagedType.U1)]
-	internal static extern bool NativeQuery5(int p0, [MarshalAs(UnmanagedType.U1)] bool p1);
+	internal static extern bool CanUseIntelH264HWEnc(int p0, [MarshalAs(UnmanagedType.U1)] bool p1);
 
 	[MethodImpl(MethodImplOptions.Unmanaged)]
-	[DllImport("", ExactSpelling = false, CharSet = CharSet.None, SetLastError = true, CallingConvention = CallingConvention.Cdecl, EntryPoint = "")]
+	[DllImport("GarnoRaEngine", ExactSpelling = false, CharSet = CharSet.None, SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
 	[SuppressUnmanagedCodeSecurity]
 	internal unsafe static extern int GetNvEncAdapter(int p0, TNvEncAdapterDescr* p1);
 
-	[DllImport("", ExactSpelling = false, CharSet = CharSet.None, SetLastError = true, CallingConvention = CallingConvention.Cdecl, EntryPoint = "")]
+	[DllImport("GarnoRaEngine", ExactSpelling = false, CharSet = CharSet.None, SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[return: MarshalAs(UnmanagedType.U1)]
 	internal unsafe static extern bool VideoEncoderInfoQuery(TFBv6VideoEncoderInfo* p0);
 
 	[SuppressUnmanagedCodeSecurity]
-	[DllImport("", ExactSpelling = false, CharSet = CharSet.None, SetLastError = true, CallingConvention = CallingConvention.Cdecl, EntryPoint = "")]
+	[DllImport("GarnoRaEngine", ExactSpelling = false, CharSet = CharSet.None, SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	internal unsafe static extern int VideoEncoderInfoByIndex(TFBv6VideoEncoderInfo* p0, int p1);
 
 	[SuppressUnmanagedCodeSecurity]
-	[DllImport("", ExactSpelling = false, CharSet = CharSet.None, SetLastError = true, CallingConvention = CallingConvention.Cdecl, EntryPoint = "")]
+	[DllImport("GarnoRaEngine", ExactSpelling = false, CharSet = CharSet.None, SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[return: MarshalAs(UnmanagedType.U1)]
 	internal unsafe static extern bool NativeQuery6(char* p0);
 
 	[SuppressUnmanagedCodeSecurity]
-	[DllImport("", ExactSpelling = false, CharSet = CharSet.None, SetLastError = true, CallingConvention = CallingConvention.Cdecl, EntryPoint = "")]
+	[DllImport("GarnoRaEngine", ExactSpelling = false, CharSet = CharSet.None, SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	internal unsafe static extern int H264EncoderInfoByIndex(TH264EncoderInfo* p0, int p1);
 
 	[SuppressUnmanagedCodeSecurity]
-	[DllImport("", ExactSpelling = false, CharSet = CharSet.None, SetLastError = true, CallingConvention = CallingConvention.StdCall, EntryPoint = "")]
+	[DllImport("user32", ExactSpelling = false, CharSet = CharSet.None, SetLastError = true, CallingConvention = CallingConvention.StdCall)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	internal unsafe static extern int UnregisterClassW(char* p0, HINSTANCE__* p1);
 
-	[DllImport("", ExactSpelling = false, CharSet = CharSet.None, SetLastError = true, CallingConvention = CallingConvention.StdCall, EntryPoint = "")]
+	[DllImport("oleaut32", ExactSpelling = false, CharSet = CharSet.None, SetLastError = true, CallingConvention = CallingConvention.StdCall)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal unsafe static extern int VariantCopy(tagVARIANT* p0, tagVARIANT* p1);
 
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
-	[DllImport("", ExactSpelling = false, CharSet = CharSet.None, SetLastError = true, CallingConvention = CallingConvention.StdCall, EntryPoint = "")]
+	[DllImport("oleaut32", ExactSpelling = false, CharSet = CharSet.None, SetLastError = true, CallingConvention = CallingConvention.StdCall)]
 	internal unsafe static extern char* SysAllocStringByteLen(sbyte* p0, uint p1);
 
 	[MethodImpl(MethodImplOptions.Unmanaged)]
-	[DllImport("", ExactSpelling = false, CharSet = CharSet.None, SetLastError = true, CallingConvention = CallingConvention.StdCall, EntryPoint = "")]
+	[DllImport("oleaut32", ExactSpelling = false, CharSet = CharSet.None, SetLastError = true, CallingConvention = CallingConvention.StdCall)]
 	[SuppressUnmanagedCodeSecurity]
 	internal unsafe static extern uint SysStringByteLen(char* p0);
 
 	[SuppressUnmanagedCodeSecurity]
-	[DllImport("", ExactSpelling = false, CharSet = CharSet.None, SetLastError = true, CallingConvention = CallingConvention.StdCall, EntryPoint = "")]
+	[DllImport("kernel32", ExactSpelling = false, CharSet = CharSet.None, SetLastError = true, CallingConvention = CallingConvention.StdCall)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	internal unsafe static extern void DeleteCriticalSection(_RTL_CRITICAL_SECTION* p0);
 
 	[MethodImpl(MethodImplOptions.Unmanaged)]
-	[DllImport("", ExactSpelling = false, CharSet = CharSet.None, SetLastError = true, CallingConvention = CallingConvention.StdCall, EntryPoint = "")]
+	[DllImport("kernel32", ExactSpelling = false, CharSet = CharSet.None, SetLastError = true, CallingConvention = CallingConvention.StdCall)]
 	[SuppressUnmanagedCodeSecurity]
 	internal static extern uint GetLastError();
 
 	[MethodImpl(MethodImplOptions.Unmanaged)]
-	[DllImport("", ExactSpelling = false, CharSet = CharSet.None, SetLastError = true, CallingConvention = CallingConvention.StdCall, EntryPoint = "")]
+	[DllImport("kernel32", ExactSpelling = false, CharSet = CharSet.None, SetLastError = true, CallingConvention = CallingConvention.StdCall)]
 	[SuppressUnmanagedCodeSecurity]
 	internal unsafe static extern void RaiseException(uint p0, uint p1, uint p2, uint* p3);
 
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
-	[DllImport("", ExactSpelling = false, CharSet = CharSet.None, SetLastError = true, CallingConvention = CallingConvention.ThisCall, EntryPoint = "")]
+	[DllImport("GarnoRaEngine", ExactSpelling = false, CharSet = CharSet.None, SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
 	internal unsafe static extern void PreviewSetRemoveBackground(TMFCameraD3D9Preview* p0, TRemoveBackgroundColorType p1, uint p2);
 
 	[MethodImpl(MethodImplOptions.Unmanaged)]
-	[DllImport("", ExactSpelling = false, CharSet = CharSet.None, SetLastError = true, CallingConvention = CallingConvention.ThisCall, EntryPoint = "")]
+	[DllImport("GarnoRaEngine", ExactSpelling = false, CharSet = CharSet.None, SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
 	[SuppressUnmanagedCodeSecurity]
 	internal unsafe static extern void PreviewSetByte(TMFCameraD3D9Preview* p0, byte p1);
 
 	[MethodImpl(MethodImplOptions.Unmanaged)]
-	[DllImport("", ExactSpelling = false, CharSet = CharSet.None, SetLastError = true, CallingConvention = CallingConvention.ThisCall, EntryPoint = "")]
+	[DllImport("GarnoRaEngine", ExactSpelling = false, CharSet = CharSet.None, SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
 	[SuppressUnmanagedCodeSecurity]
 	internal unsafe static extern void PreviewSetFloat1(TMFCameraD3D9Preview* p0, float p1);
 
 	[MethodImpl(MethodImplOptions.Unmanaged)]
-	[DllImport("", ExactSpelling = false, CharSet = CharSet.None, SetLastError = true, CallingConvention = CallingConvention.ThisCall, EntryPoint = "")]
+	[DllImport("GarnoRaEngine", ExactSpelling = false, CharSet = CharSet.None, SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
 	[SuppressUnmanagedCodeSecurity]
 	internal unsafe static extern void PreviewSetFloat2(TMFCameraD3D9Preview* p0, float p1);
 
 	[MethodImpl(MethodImplOptions.Unmanaged)]
-	[DllImport("", ExactSpelling = false, CharSet = CharSet.None, SetLastError = true, CallingConvention = CallingConvention.ThisCall, EntryPoint = "")]
+	[DllImport("GarnoRaEngine", ExactSpelling = false, CharSet = CharSet.None, SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
 	[SuppressUnmanagedCodeSecurity]
 	internal unsafe static extern void PreviewSetImage(TMFCameraD3D9Preview* p0, TMFCameraD3D9PreviewImage* p1);
 
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
-	[DllImport("", ExactSpelling = false, CharSet = CharSet.None, SetLastError = true, CallingConvention = CallingConvention.ThisCall, EntryPoint = "")]
+	[DllImport("GarnoRaEngine", ExactSpelling = false, CharSet = CharSet.None, SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
 	internal unsafe static extern TMFCameraD3D9PreviewChromaKeyingParams* ChromaKeyingParamsCreate(TMFCameraD3D9PreviewChromaKeyingParams* p0);
 
-	[DllImport("", ExactSpelling = false, CharSet = CharSet.None, SetLastError = true, CallingConvention = CallingConvention.ThisCall, EntryPoint = "")]
+	[DllImport("GarnoRaEngine", ExactSpelling = false, CharSet = CharSet.None, SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal unsafe static extern TMFCameraD3D9PreviewImage* PreviewImageCreate(TMFCameraD3D9PreviewImage* p0);
 
 	[MethodImpl(MethodImplOptions.Unmanaged)]
-	[DllImport("", ExactSpelling = false, CharSet = CharSet.None, SetLastError = true, CallingConvention = CallingConvention.ThisCall, EntryPoint = "")]
+	[DllImport("GarnoRaEngine", ExactSpelling = false, CharSet = CharSet.None, SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
 	[SuppressUnmanagedCodeSecurity]
 	internal unsafe static extern TMFCameraD3D9Preview* PreviewCreate(TMFCameraD3D9Preview* p0);
 
-	[DllImport("", ExactSpelling = false, CharSet = CharSet.None, SetLastError = true, CallingConvention = CallingConvention.ThisCall, EntryPoint = "")]
+	[DllImport("GarnoRaEngine", ExactSpelling = false, CharSet = CharSet.None, SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	internal unsafe static extern void PreviewDestroy(TMFCameraD3D9Preview* p0);
 
 	[MethodImpl(MethodImplOptions.Unmanaged)]
-	[DllImport("", ExactSpelling = false, CharSet = CharSet.None, SetLastError = true, CallingConvention = CallingConvention.ThisCall, EntryPoint = "")]
+	[DllImport("GarnoRaEngine", ExactSpelling = false, CharSet = CharSet.None, SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
 	[SuppressUnmanagedCodeSecurity]
 	[return: MarshalAs(UnmanagedType.U1)]
 	internal unsafe static extern bool CameraQuery(TMFCamera* p0);
 
 	[MethodImpl(MethodImplOptions.Unmanaged)]
-	[DllImport("", ExactSpelling = false, CharSet = CharSet.None, SetLastError = true, CallingConvention = CallingConvention.ThisCall, EntryPoint = "")]
+	[DllImport("GarnoRaEngine", ExactSpelling = false, CharSet = CharSet.None, SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
 	[SuppressUnmanagedCodeSecurity]
 	internal unsafe static extern void CameraCall(TMFCamera* p0);
 
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
-	[DllImport("", ExactSpelling = false, CharSet = CharSet.None, SetLastError = true, CallingConvention = CallingConvention.ThisCall, EntryPoint = "")]
+	[DllImport("GarnoRaEngine", ExactSpelling = false, CharSet = CharSet.None, SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
 	internal unsafe static extern TMFCameraFormat* CameraGetFormat(TMFCamera* p0, TMFCameraFormat* p1, char* p2, int p3);
 
-	[DllImport("", ExactSpelling = false, CharSet = CharSet.None, SetLastError = true, CallingConvention = CallingConvention.ThisCall, EntryPoint = "")]
+	[DllImport("GarnoRaEngine", ExactSpelling = false, CharSet = CharSet.None, SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	internal unsafe static extern void CameraSetParameters(TMFCamera* p0, char* p1, TMFCameraParameters p2);
 
 	[MethodImpl(MethodImplOptions.Unmanaged)]
-	[DllImport("", ExactSpelling = false, CharSet = CharSet.None, SetLastError = true, CallingConvention = CallingConvention.ThisCall, EntryPoint = "")]
+	[DllImport("GarnoRaEngine", ExactSpelling = false, CharSet = CharSet.None, SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
 	[SuppressUnmanagedCodeSecurity]
 	internal unsafe static extern TMFCameraParameters* CameraGetParameters(TMFCamera* p0, TMFCameraParameters* p1, char* p2);
 
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
-	[DllImport("", ExactSpelling = false, CharSet = CharSet.None, SetLastError = true, CallingConvention = CallingConvention.ThisCall, EntryPoint = "")]
+	[DllImport("GarnoRaEngine", ExactSpelling = false, CharSet = CharSet.None, SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
 	internal unsafe static extern int CameraGetFormats(TMFCamera* p0, char* p1, TMFCameraFormat* p2, int p3);
 
-	[DllImport("", ExactSpelling = false, CharSet = CharSet.None, SetLastError = true, CallingConvention = CallingConvention.ThisCall, EntryPoint = "")]
+	[DllImport("GarnoRaEngine", ExactSpelling = false, CharSet = CharSet.None, SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	internal unsafe static extern int CameraGetDescriptions(TMFCamera* p0, TMFCameraDescr* p1, int p2);
 
 	[SuppressUnmanagedCodeSecurity]
-	[DllImport("", ExactSpelling = false, CharSet = CharSet.None, SetLastError = true, CallingConvention = CallingConvention.ThisCall, EntryPoint = "")]
+	[DllImport("GarnoRaEngine", ExactSpelling = false, CharSet = CharSet.None, SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	internal unsafe static extern int CameraGetCount(TMFCamera* p0);
 
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
-	[DllImport("", ExactSpelling = false, CharSet = CharSet.None, SetLastError = true, CallingConvention = CallingConvention.ThisCall, EntryPoint = "")]
+	[DllImport("GarnoRaEngine", ExactSpelling = false, CharSet = CharSet.None, SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
 	internal unsafe static extern void CameraDestroy(TMFCamera* p0);
 
 	[MethodImpl(MethodImplOptions.Unmanaged)]
-	[DllImport("", ExactSpelling = false, CharSet = CharSet.None, SetLastError = true, CallingConvention = CallingConvention.Cdecl, EntryPoint = "")]
+	[DllImport("GarnoRaEngine", ExactSpelling = false, CharSet = CharSet.None, SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
 	[SuppressUnmanagedCodeSecurity]
 	[return: MarshalAs(UnmanagedType.U1)]
 	internal static extern bool NativeQuery7();
 
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
-	[DllImport("", ExactSpelling = false, CharSet = CharSet.None, SetLastError = true, CallingConvention = CallingConvention.ThisCall, EntryPoint = "")]
+	[DllImport("GarnoRaEngine", ExactSpelling = false, CharSet = CharSet.None, SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
 	internal unsafe static extern TMFCamera* CameraCreate(TMFCamera* p0);
+
+	[MethodImpl(MethodImplOptions.Unmanaged)]
+	[SuppressUnmanagedCodeSecurity]
+	[DllImport("GarnoRaEngine", ExactSpelling = false, CharSet = CharSet.None, SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
+	internal unsafe static extern TFPSCalculator* FpsCalculatorCreate(TFPSCalculator* p0);
+
+	[MethodImpl(MethodImplOptions.Unmanaged)]
+	[SuppressUnmanagedCodeSecurity]
+	[DllImport("GarnoRaEngine", ExactSpelling = false, CharSet = CharSet.None, SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
+	internal unsafe static extern void FpsCalculatorDestroy(TFPSCalculator* p0);
 
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
-	[DllImport("", ExactSpelling = false, CharSet = CharSet.None, SetLastError = true, CallingConvention = CallingConvention.Cdecl, EntryPoint = "")]
+	[DllImport("msvcrt", ExactSpelling = false, CharSet = CharSet.None, SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
 	internal unsafe static extern int wcscpy_s(char* p0, uint p1, char* p2);
 
 	[SuppressUnmanagedCodeSecurity]
-	[DllImport("", ExactSpelling = false, CharSet = CharSet.None, SetLastError = true, CallingConvention = CallingConvention.Cdecl, EntryPoint = "")]
+	[DllImport("msvcrt", ExactSpelling = false, CharSet = CharSet.None, SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	internal unsafe static extern void __ExceptionPtrDestroy(void* p0);
 
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
-	[DllImport("", ExactSpelling = false, CharSet = CharSet.None, SetLastError = true, CallingConvention = CallingConvention.Cdecl, EntryPoint = "")]
+	[DllImport("msvcrt", ExactSpelling = false, CharSet = CharSet.None, SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
 	internal unsafe static extern void __std_exception_copy(__std_exception_data* p0, __std_exception_data* p1);
 
-	[DllImport("", ExactSpelling = false, CharSet = CharSet.None, SetLastError = true, CallingConvention = CallingConvention.Cdecl, EntryPoint = "")]
+	[DllImport("msvcrt", ExactSpelling = false, CharSet = CharSet.None, SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal unsafe static extern void StdThrowB(sbyte* p0);
 
-	[DllImport("", ExactSpelling = false, CharSet = CharSet.None, SetLastError = true, CallingConvention = CallingConvention.Cdecl, EntryPoint = "")]
+	[DllImport("msvcrt", ExactSpelling = false, CharSet = CharSet.None, SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal unsafe static extern void __ExceptionPtrCopy(void* p0, void* p1);
 
 	[SuppressUnmanagedCodeSecurity]
-	[DllImport("", ExactSpelling = false, CharSet = CharSet.None, SetLastError = true, CallingConvention = CallingConvention.Cdecl, EntryPoint = "")]
+	[DllImport("msvcrt", ExactSpelling = false, CharSet = CharSet.None, SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	internal unsafe static extern void __std_exception_destroy(__std_exception_data* p0);
 
@@ -955,18 +976,18 @@ internal partial class Module1
 	[MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
 	internal unsafe static extern void* _getFiberPtrId();
 
-	[DllImport("", ExactSpelling = false, CharSet = CharSet.None, SetLastError = true, CallingConvention = CallingConvention.Cdecl, EntryPoint = "")]
+	[DllImport("msvcrt", ExactSpelling = false, CharSet = CharSet.None, SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal static extern void _cexit();
 
-	[DllImport("", ExactSpelling = false, CharSet = CharSet.None, SetLastError = true, CallingConvention = CallingConvention.StdCall, EntryPoint = "")]
+	[DllImport("kernel32", ExactSpelling = false, CharSet = CharSet.None, SetLastError = true, CallingConvention = CallingConvention.StdCall)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal static extern void Sleep(uint p0);
 
 	[MethodImpl(MethodImplOptions.Unmanaged)]
-	[DllImport("", ExactSpelling = false, CharSet = CharSet.None, SetLastError = true, CallingConvention = CallingConvention.Cdecl, EntryPoint = "")]
+	[DllImport("msvcrt", ExactSpelling = false, CharSet = CharSet.None, SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
 	[SuppressUnmanagedCodeSecurity]
 	internal static extern void abort();
 
@@ -976,10 +997,10 @@ internal partial class Module1
 
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
-	[DllImport("", ExactSpelling = false, CharSet = CharSet.None, SetLastError = true, CallingConvention = CallingConvention.Cdecl, EntryPoint = "")]
+	[DllImport("msvcrt", ExactSpelling = false, CharSet = CharSet.None, SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
 	internal static extern void terminate();
 
-	[DllImport("", ExactSpelling = false, CharSet = CharSet.None, SetLastError = true, CallingConvention = CallingConvention.Cdecl, EntryPoint = "")]
+	[DllImport("msvcrt", ExactSpelling = false, CharSet = CharSet.None, SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal unsafe static extern int __FrameUnwindFilter(_EXCEPTION_POINTERS* p0);
@@ -1246,7 +1267,7 @@ internal partial class Module1
 		byte* ptr = (byte*)rguid2;
 		// Only the second pointer is advanced. The first GUID is read through this fixed distance,
 		// so both walk in step without a second cursor.
-		int offset = (int)((byte*)rguid1 - (byte*)rguid2);
+		long offset = (byte*)rguid1 - (byte*)rguid2;
 		byte b = *(byte*)rguid1;
 		byte b2 = *ptr;
 		int result = 0;

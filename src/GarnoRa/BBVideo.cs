@@ -1,5 +1,4 @@
 using BBLogLibraryCore;
-using FBXPlayerCore;
 using System.Diagnostics.CodeAnalysis;
 using BBCommon;
 using System.Security.Cryptography;
@@ -28,7 +27,7 @@ namespace GarnoRa
         {
             // Asks the native probe about the Intel encoder with -1 and true; the other probes
             // take no arguments.
-            return NativeMethods.CanUseIntelH264HWEnc(-
+            return Module1.CanUseIntelH264HWEnc(-
             1, true);
         }
 
@@ -36,21 +35,21 @@ namespace GarnoRa
             bool
         CanUseLibAvEnc()
         {
-            return NativeMethods.CanUseLibAvEnc();
+            return Module1.CanUseLibAvEnc();
         }
 
         public static
             bool
         CanUsex264vfwEnc()
         {
-            return NativeMethods.CanUsex264vfwEnc();
+            return Module1.CanUsex264vfwEnc();
         }
 
         public static
             bool
         CanUseAMDVCEEnc()
         {
-            return NativeMethods.CanUseAMDVCEEnc();
+            return Module1.CanUseAMDVCEEnc();
         }
     }
 }

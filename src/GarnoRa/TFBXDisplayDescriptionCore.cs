@@ -12,6 +12,15 @@ namespace GarnoRa
     public unsafe class TFBXDisplayDescriptionCore : IDisposable
     {
         TFBXDisplayDescription* pFBXDisplayDescription;
+
+        /// <summary>
+        /// Takes ownership of a native description allocated with Module1.@new(88).
+        /// </summary>
+        internal TFBXDisplayDescriptionCore(TFBXDisplayDescription* pDisplayDescription)
+        {
+            pFBXDisplayDescription = pDisplayDescription;
+        }
+
         private void FBXDisplayDescription_delete_managed()
         {
             FBXDisplayDescription_delete_unmanaged();

@@ -1,5 +1,4 @@
 using BBLogLibraryCore;
-using FBXPlayerCore;
 using System;
 using System.Runtime.ExceptionServices;
 using System.Runtime.InteropServices;
@@ -146,7 +145,7 @@ namespace GarnoRa
             Boolean bCameraConstructed = false;
             try
             {
-                pCamera = (pCameraMemory != null) ? Module1.ayn(pCameraMemory) : null;
+                pCamera = (pCameraMemory != null) ? Module1.CameraCreate(pCameraMemory) : null;
                 bCameraConstructed = true;
             }
             finally
@@ -158,12 +157,12 @@ namespace GarnoRa
 
             // When this check fails, the constructed camera is destroyed and its memory freed
             // before wc is cleared, so nothing leaks.
-            if (!Module1.aym())
+            if (!Module1.NativeQuery7())
             {
                 TMFCamera* pUnusableCamera = this.wc;
                 if (pUnusableCamera != null)
                 {
-                    Module1.ayl(pUnusableCamera);
+                    Module1.CameraDestroy(pUnusableCamera);
                     Module1.delete((void*)pUnusableCamera, 60u);
                 }
                 this.wc = null;
@@ -175,7 +174,7 @@ namespace GarnoRa
             Boolean bCalculatorConstructed = false;
             try
             {
-                pCalculator = (pCalculatorMemory != null) ? Module1.abc(pCalculatorMemory) : null;
+                pCalculator = (pCalculatorMemory != null) ? Module1.FpsCalculatorCreate(pCalculatorMemory) : null;
                 bCalculatorConstructed = true;
             }
             finally
@@ -203,9 +202,9 @@ namespace GarnoRa
             if (this.wc != null)
             {
                 // Each description takes 2048 bytes, so 3 cameras need a 6144-byte buffer.
-                Int32 count = Module1.ayk(this.wc);
+                Int32 count = Module1.CameraGetCount(this.wc);
                 TMFCameraDescr* descriptions = (TMFCameraDescr*)Module1.malloc((UInt32)(count * 2048));
-                Module1.ayj(this.wc, descriptions, count);
+                Module1.CameraGetDescriptions(this.wc, descriptions, count);
 
                 for (Int32 i = 0; i < count; ++i)
                 {
@@ -363,7 +362,7 @@ namespace GarnoRa
                 // lowest index wins.
                 for (Int32 i = 0; i < formats.Length; ++i)
                 {
-                    if (Module1.abo(formats[i].GetMFCameraFormat(), format.GetMFCameraFormat()))
+                    if (Module1.CameraFormatEquals(formats[i].GetMFCameraFormat(), format.GetMFCameraFormat()))
                     {
                         this.CurrentFormat = i;
                         bFound = true;
@@ -414,7 +413,7 @@ namespace GarnoRa
             Boolean ret = false;
             if (this.wc != null)
             {
-                ret = Module1.ayc(this.wc);
+                ret = Module1.CameraQuery(this.wc);
             }
 
             BBLog.Info(MethodInfo.GetCurrentMethod(), "Exit");

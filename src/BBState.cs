@@ -1,0 +1,6 @@
+/// <summary>
+/// Native enum of the engine; its values pass through as they are.
+/// </summary>
+public enum BBState
+{
+}
