@@ -15,6 +15,9 @@ class Program
         if (Environment.GetEnvironmentVariable("GARNORA_ENGINE_INPUT") == null)
             EngineStandIn.UseInput(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "../../../engine-input.txt"));
 
+        // Common settings first, as the application loads them at start: they make the CustomData folder.
+        BBCommonSettings common = BBCommonSettings.Load();
+        common.Save(true);
         // Record settings: load, change, save, load again.
         BBRecordSettings settings = BBRecordSettings.Load();
         settings.SaveLastSeconds = 30;
