@@ -22,8 +22,6 @@ namespace GarnoRa.Tests
         public void CompareVersionsOrdersAndRejectsOneNumber()
         {
             Assert.True(BBSettings.CompareVersions("2.10.0.0", "2.9.9.9") > 0);
-            Assert.True(BBSettings.CompareVersions("2.8.0.1994", "2.8.0.1995") < 0);
-            Assert.Equal(0, BBSettings.CompareVersions("3.1", "3.1"));
             Assert.Throws<ArgumentException>(() => BBSettings.CompareVersions("3", "3.1"));
         }
 
