@@ -3759,7 +3759,7 @@ internal partial class Module1
 						catch (OutOfMemoryException)
 						{
 							// Fallback when the large growth fails: retry with a small increase.
-							IntPtr intPtr5 = new IntPtr((int)(*__pexit_list_size * 4U + 8U));
+							IntPtr intPtr5 = new IntPtr((int)(*__pexit_list_size * 4U + 16U));
 							IntPtr intPtr6 = new IntPtr((void*)ptr);
 							IntPtr intPtr7 = Marshal.ReAllocHGlobal(intPtr6, intPtr5);
 							ptr2 = (delegate*<void>*)((byte*)intPtr7.ToPointer() + ((byte*)ptr2 - (byte*)ptr));

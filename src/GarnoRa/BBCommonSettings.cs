@@ -133,7 +133,8 @@ namespace GarnoRa
 					File.Delete(GetCustomBackgroundDataPath());
 							
 				if (!string.IsNullOrEmpty(path) && File.Exists(path))
-					new System.Drawing.Bitmap(path).Save(GetCustomBackgroundDataPath(), System.Drawing.Imaging.ImageFormat.Png);
+					using (System.Drawing.Bitmap bitmap = new System.Drawing.Bitmap(path))
+						bitmap.Save(GetCustomBackgroundDataPath(), System.Drawing.Imaging.ImageFormat.Png);
 			}
 			catch (Exception ex)
 			{

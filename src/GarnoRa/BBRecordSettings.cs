@@ -901,8 +901,8 @@ namespace GarnoRa
                 }
             }
 
-            // The checks are an else-if chain, so only the oldest matching rule applies. A file
-            // older than 2.8.0.1995 resets the chroma values but keeps its noise-reduction values.
+            // Each rule applies to every file older than its version, so a file older than
+            // 2.8.0.1995 resets both the chroma and the noise-reduction values.
             if(result.Version != null)
             {
                 if(BBSettings.CompareVersions(result.Version,"2.8.0.1995") < 0)
@@ -910,7 +910,7 @@ namespace GarnoRa
                     result.fChromaKeyingSensitivity = 0.4f;
                     result.fChromaKeyingSmoothing = 0.2f;
                 }
-                else if (BBSettings.CompareVersions(result.Version, "3.8.0.2223") < 0)
+                if (BBSettings.CompareVersions(result.Version, "3.8.0.2223") < 0)
                 {
                     result.AudioMicNoiseReductionRate = 10;
                     result.AudioMicNoiseReductionModel = TNoiseReductionModelCore.VoiceNormal;
@@ -966,10 +966,8 @@ namespace GarnoRa
                     File.Delete(GetChromakeyBackgroundDataPath());
                 if (!string.IsNullOrEmpty(path) && File.Exists(path))
                 {
-                    // The Bitmap is not disposed, so the source file stays open until the object
-                    // is finalized.
-                    var image = new Bitmap(path);
-                    image.Save(GetChromakeyBackgroundDataPath(), System.Drawing.Imaging.ImageFormat.Png);
+                    using (var image = new Bitmap(path))
+                        image.Save(GetChromakeyBackgroundDataPath(), System.Drawing.Imaging.ImageFormat.Png);
                 }
             }
             catch(Exception e)

@@ -41,9 +41,9 @@ namespace GarnoRa
 				{
 					BBLog.Info(MethodInfo.GetCurrentMethod(), "File exists, load object");
 
-					StreamReader rd = new StreamReader(path, System.Text.Encoding.UTF8, false);
-					string serializedObj = rd.ReadToEnd();
-					rd.Close();
+					string serializedObj;
+					using (StreamReader rd = new StreamReader(path, System.Text.Encoding.UTF8, false))
+						serializedObj = rd.ReadToEnd();
 
 					// An empty or null key means the file holds plain XML.
 					if (!string.IsNullOrEmpty(cryptoKey))
@@ -100,10 +100,11 @@ namespace GarnoRa
 							exceptionText += "\r\nInnerException, StackTrace: " + exc.InnerException.StackTrace;
 						}
 
-						StreamWriter wr = new StreamWriter(newFileName, true, System.Text.Encoding.UTF8);
-						wr.Write(exceptionText);
-						wr.Flush();
-						wr.Close();
+						using (StreamWriter wr = new StreamWriter(newFileName, true, System.Text.Encoding.UTF8))
+						{
+							wr.Write(exceptionText);
+							wr.Flush();
+						}
 					}
 				}
 			}
@@ -186,10 +187,11 @@ namespace GarnoRa
 
 				BBUtils.TryCreateDirectory(Path.GetDirectoryName(tmpFileName));
 
-                StreamWriter wr2 = new StreamWriter(tmpFileName, false, System.Text.Encoding.UTF8);
-				wr2.Write(settingsToSave);
-				wr2.Flush();
-				wr2.Close();
+                using (StreamWriter wr2 = new StreamWriter(tmpFileName, false, System.Text.Encoding.UTF8))
+				{
+					wr2.Write(settingsToSave);
+					wr2.Flush();
+				}
 
 				bool copyTmp = true;
 

@@ -98,11 +98,11 @@ namespace GarnoRa.Tests
         }
 
         [Fact]
-        public void OnlyTheOldestMatchingMigrationApplies()
+        public void EveryMigrationNewerThanTheFileApplies()
         {
             BBRecordSettings before2_8 = SavedAs("2.7.0.0", null);
             Assert.Equal(0.4f, before2_8.fChromaKeyingSensitivity);
-            Assert.Equal(50, before2_8.AudioMicNoiseReductionRate);
+            Assert.Equal(10, before2_8.AudioMicNoiseReductionRate);
 
             BBRecordSettings before3_8 = SavedAs("3.0.0.0", null);
             Assert.Equal(0.9f, before3_8.fChromaKeyingSensitivity);
