@@ -1314,11 +1314,11 @@ internal partial class Module1
 	}
 
 	/// <summary>
-	/// Sets up a 1 by 1, 32-bit bitmap through abw.
+	/// Sets up a 1 by 1, 32-bit bitmap through BitmapCreate.
 	/// </summary>
 	internal unsafe static void BitmapInit(TVLBitmap* c)
 	{
-		abw(c, 1, 1, 32, 0, 0);
+		BitmapCreate(c, 1, 1, 32, 0, 0);
 	}
 
 	/// <summary>
@@ -1832,7 +1832,7 @@ internal partial class Module1
 	internal unsafe static void DisplayDefaultConstruct(TFBXDisplayDescription* _First, uint _Count, std.df* _Al)
 	{
 		std.k tag = default(std.k);
-		afr(_First, _Count, _Al, tag);
+		DisplayValueConstruct(_First, _Count, _Al, tag);
 	}
 
 	internal unsafe static std.dh* DisplayPairInit(std.dh* c, std._Zero_then_variadic_args_t p1)
@@ -1947,7 +1947,7 @@ internal partial class Module1
 		}
 		*(int*)((IntPtr)c + 16) = *(int*)((IntPtr)_Right + 16);
 		*(int*)((IntPtr)c + 20) = *(int*)((IntPtr)_Right + 20);
-		aib(_Right, false, 0U);
+		StringTidy(_Right, false, 0U);
 	}
 
 	internal unsafe static std.cz* ForwardString(std.cz* _Arg)
@@ -2098,7 +2098,7 @@ internal partial class Module1
 
 	internal unsafe static void StringResize(std.cz* c, uint _Newsize)
 	{
-		ahe(c, _Newsize, (sbyte)0);
+		StringResizeFill(c, _Newsize, (sbyte)0);
 	}
 
 	internal unsafe static std.dq* ByteAllocInitA(std.dq* c)
@@ -2280,7 +2280,7 @@ internal partial class Module1
 		*(char**)c = ptr;
 		if (*(int*)src != 0 && ptr == null)
 		{
-			aig(-2147024882);
+			AtlThrow(-2147024882);
 		}
 		return c;
 	}
@@ -2311,7 +2311,7 @@ internal partial class Module1
 
 	/// <summary>
 	/// The type field is set to 0 before copying so that VariantCopy treats the target as empty. On
-	/// failure the target is left holding the failure code with type 10, then aig is called with
+	/// failure the target is left holding the failure code with type 10, then AtlThrow is called with
 	/// that code.
 	/// </summary>
 	[SpecialName]
@@ -2323,7 +2323,7 @@ internal partial class Module1
 		{
 			*(short*)c = 10;
 			*(int*)((IntPtr)c + 8) = num;
-			aig(num);
+			AtlThrow(num);
 		}
 		return c;
 	}
@@ -2340,7 +2340,7 @@ internal partial class Module1
 		{
 			*(short*)c = 10;
 			*(int*)((IntPtr)c + 8) = num;
-			aig(num);
+			AtlThrow(num);
 		}
 	}
 
@@ -2375,11 +2375,12 @@ internal partial class Module1
 	}
 
 	/// <summary>
-	/// Registers akq for module exit. Registration fails silently if the exit list cannot grow.
+	/// Registers ExitHandlerA for module exit. Registration fails silently if the exit list cannot
+	/// grow.
 	/// </summary>
 	internal unsafe static void RegisterExitHandlerA()
 	{
-		_atexit_m((delegate*<void>)(&akq));
+		_atexit_m((delegate*<void>)(&ExitHandlerA));
 	}
 
 	/// <summary>
@@ -2659,11 +2660,11 @@ internal partial class Module1
 	}
 
 	/// <summary>
-	/// Registers ans for module exit in the same way.
+	/// Registers ExitHandlerB for module exit in the same way.
 	/// </summary>
 	internal unsafe static void RegisterExitHandlerB()
 	{
-		_atexit_m((delegate*<void>)(&ans));
+		_atexit_m((delegate*<void>)(&ExitHandlerB));
 	}
 
 	/// <summary>
@@ -3293,7 +3294,7 @@ internal partial class Module1
 	internal static bool CheckStartupState()
 	{
 		int result;
-		if ((asc() && !aae) || (asd() && !aal && __scrt_current_native_startup_state == __scrt_native_startup_state.__scrt_native_startup_not_initialized))
+		if ((IsDefaultDomain() && !initializedPerProcess) || (HasNative() && !initializedNative && __scrt_current_native_startup_state == __scrt_native_startup_state.__scrt_native_startup_not_initialized))
 		{
 			result = 1;
 		}
@@ -3307,7 +3308,7 @@ internal partial class Module1
 	[return: MarshalAs(UnmanagedType.U1)]
 	internal static bool GetInitFlag()
 	{
-		return aac;
+		return initFlag;
 	}
 
 	internal static void ResetInitialized()
@@ -3346,14 +3347,14 @@ internal partial class Module1
 	}
 
 	/// <summary>
-	/// The handle string is set before asg runs, so a failure there reports the default-appdomain
-	/// stage.
+	/// The handle string is set before InitializePerProcess runs, so a failure there reports the
+	/// default-appdomain stage.
 	/// </summary>
 	[SecuritySafeCritical]
 	internal unsafe static void InitializeDefaultAppDomain(b.LanguageSupport* languageSupport)
 	{
 		SetHandleString((rh*)languageSupport, "The C++ module failed to load while attempting to initialize the default appdomain.\n");
-		asg();
+		InitializePerProcess();
 	}
 
 	/// <summary>
@@ -3374,22 +3375,22 @@ internal partial class Module1
 	}
 
 	/// <summary>
-	/// Runs the per-process exit callbacks and clears aae and aal. Native teardown through _cexit
-	/// happens only if aai was set, and the startup state is then reset so a later start begins
-	/// again.
+	/// Runs the per-process exit callbacks and clears initializedPerProcess and initializedNative.
+	/// Native teardown through _cexit happens only if initializedNativeRuntime was set, and the
+	/// startup state is then reset so a later start begins again.
 	/// </summary>
 	[SecurityCritical]
 	internal unsafe static int ExitCallback(void* cookie)
 	{
 		_exit_callback();
-		aae = false;
-		if (aai)
+		initializedPerProcess = false;
+		if (initializedNativeRuntime)
 		{
 			_cexit();
 			__scrt_current_native_startup_state = __scrt_native_startup_state.__scrt_native_startup_not_initialized;
-			aai = false;
+			initializedNativeRuntime = false;
 		}
-		aal = false;
+		initializedNative = false;
 		return 0;
 	}
 
@@ -3404,12 +3405,13 @@ internal partial class Module1
 	{
 		if (initialized != 0 && Interlocked.Exchange(ref uninitialized, 1) == 0)
 		{
-			// aaf counts initialized domains. Only the caller that brings it to 0 runs asx.
-			bool wc = Interlocked.Decrement(ref aaf) == 0;
+			// initializedDomainCount counts initialized domains. Only the caller that brings it to 0
+			// runs UninitializeDefaultDomain.
+			bool lastDomain = Interlocked.Decrement(ref initializedDomainCount) == 0;
 			AppDomainExitCallback();
-			if (wc)
+			if (lastDomain)
 			{
-				asx();
+				UninitializeDefaultDomain();
 			}
 		}
 	}
@@ -3421,11 +3423,11 @@ internal partial class Module1
 	{
 		try
 		{
-			bool wc = Interlocked.Decrement(ref aaf) == 0;
+			bool lastDomain = Interlocked.Decrement(ref initializedDomainCount) == 0;
 			AppDomainExitCallback();
-			if (wc)
+			if (lastDomain)
 			{
-				asx();
+				UninitializeDefaultDomain();
 			}
 		}
 		catch (Exception nestedException)
@@ -3470,15 +3472,15 @@ internal partial class Module1
 			}
 			finally
 			{
-				Interlocked.Increment(ref aaf);
+				Interlocked.Increment(ref initializedDomainCount);
 				flag = true;
 			}
-			asu(languageSupport);
+			InitializeAppDomain(languageSupport);
 		}
 		catch (Exception innerException)
 		{
-			// Cleanup runs only if the count was taken. Otherwise aaf would drop below its real
-			// value.
+			// Cleanup runs only if the count was taken. Otherwise initializedDomainCount would drop
+			// below its real value.
 			if (flag)
 			{
 				CleanupAfterFailure(languageSupport, innerException);
@@ -3565,14 +3567,15 @@ internal partial class Module1
 	}
 
 	/// <summary>
-	/// The old handle pointer is dropped before atk stores the new object. It is not freed here.
+	/// The old handle pointer is dropped before StoreLockObject stores the new object. It is not
+	/// freed here.
 	/// </summary>
 	[DebuggerStepThrough]
 	[SecurityCritical]
 	internal unsafe static void SetLockObject(object value)
 	{
 		lockHandle = null;
-		atk(value);
+		StoreLockObject(value);
 	}
 
 	[SecurityCritical]
@@ -3581,7 +3584,7 @@ internal partial class Module1
 	internal unsafe static bool LockExists()
 	{
 		bool result;
-		if (atl() == null)
+		if (GetLockObject() == null)
 		{
 			result = false;
 		}
@@ -3609,7 +3612,8 @@ internal partial class Module1
 	}
 
 	/// <summary>
-	/// When the count reaches 0, atm is called. The count is not guarded by the lock itself.
+	/// When the count reaches 0, FreeLockObject is called. The count is not guarded by the lock
+	/// itself.
 	/// </summary>
 	[SecurityCritical]
 	[DebuggerStepThrough]
@@ -3618,7 +3622,7 @@ internal partial class Module1
 		lockCount = lockCount - 1;
 		if (lockCount == 0)
 		{
-			atm();
+			FreeLockObject();
 		}
 	}
 
@@ -3626,14 +3630,14 @@ internal partial class Module1
 	[DebuggerStepThrough]
 	internal static void LockEnter()
 	{
-		Monitor.Enter(atl());
+		Monitor.Enter(GetLockObject());
 	}
 
 	[DebuggerStepThrough]
 	[SecurityCritical]
 	internal static void LockExit()
 	{
-		Monitor.Exit(atl());
+		Monitor.Exit(GetLockObject());
 	}
 
 	/// <summary>
@@ -3801,12 +3805,12 @@ internal partial class Module1
 		int result = 0;
 		if (LockInitialize() == lhs)
 		{
-			// This size must match the 32 stored in aaw. _atexit_helper uses that count to decide
-			// when to grow.
+			// This size must match the 32 stored in __exit_list_size. _atexit_helper uses that count
+			// to decide when to grow.
 			IntPtr intPtr = Marshal.AllocHGlobal(128);
-			aav = (delegate*<void>*)EncodePointer(intPtr.ToPointer());
-			aaz = aav;
-			aaw = 32U;
+			__onexitbegin_m = (delegate*<void>*)EncodePointer(intPtr.ToPointer());
+			__onexitend_m = __onexitbegin_m;
+			__exit_list_size = 32U;
 			result = 1;
 		}
 		return result;

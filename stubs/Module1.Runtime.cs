@@ -21,50 +21,60 @@ internal partial class Module1
 	internal static __scrt_native_startup_state __scrt_current_native_startup_state;
 
 	/// <summary>
-	/// aae: the default app domain was initialized; aal: the native start-up ran through this
-	/// module; aai: the native C runtime was initialized, so _cexit runs at exit; aac: the module's
-	/// init flag.
+	/// The default app domain was initialized.
 	/// </summary>
-	internal static bool aae;
-	internal static bool aal;
-	internal static bool aai;
-	internal static bool aac;
+	internal static bool initializedPerProcess;
+
+	/// <summary>
+	/// The native start-up ran through this module.
+	/// </summary>
+	internal static bool initializedNative;
+
+	/// <summary>
+	/// The native C runtime was initialized, so _cexit runs at exit.
+	/// </summary>
+	internal static bool initializedNativeRuntime;
+
+	/// <summary>
+	/// The module's init flag.
+	/// </summary>
+	internal static bool initFlag;
 
 	/// <summary>
 	/// Count of the app domains that initialized this module.
 	/// </summary>
-	internal static int aaf;
+	internal static int initializedDomainCount;
 
 	/// <summary>
 	/// The per-process exit list: begin and end (both encoded with EncodePointer) and its capacity
 	/// in entries.
 	/// </summary>
-	internal unsafe static delegate*<void>* aav;
-	internal unsafe static delegate*<void>* aaz;
-	internal static uint aaw;
+	internal unsafe static delegate*<void>* __onexitbegin_m;
+	internal unsafe static delegate*<void>* __onexitend_m;
+	internal static uint __exit_list_size;
 
 	[DllImport("GarnoRaEngine", CallingConvention = CallingConvention.ThisCall)]
 	[SuppressUnmanagedCodeSecurity]
-	internal unsafe static extern int abw(TVLBitmap* p0, int p1, int p2, int p3, int p4, int p5);
+	internal unsafe static extern int BitmapCreate(TVLBitmap* p0, int p1, int p2, int p3, int p4, int p5);
 
 	[DllImport("GarnoRaEngine", CallingConvention = CallingConvention.Cdecl)]
 	[SuppressUnmanagedCodeSecurity]
-	internal unsafe static extern void afr(TFBXDisplayDescription* p0, uint p1, std.df* p2, std.k p3);
+	internal unsafe static extern void DisplayValueConstruct(TFBXDisplayDescription* p0, uint p1, std.df* p2, std.k p3);
 
 	[DllImport("GarnoRaEngine", CallingConvention = CallingConvention.ThisCall)]
 	[SuppressUnmanagedCodeSecurity]
-	internal unsafe static extern void aib(std.cz* p0, [MarshalAs(UnmanagedType.U1)] bool p1, uint p2);
+	internal unsafe static extern void StringTidy(std.cz* p0, [MarshalAs(UnmanagedType.U1)] bool p1, uint p2);
 
 	[DllImport("GarnoRaEngine", CallingConvention = CallingConvention.ThisCall)]
 	[SuppressUnmanagedCodeSecurity]
-	internal unsafe static extern void ahe(std.cz* p0, uint p1, sbyte p2);
+	internal unsafe static extern void StringResizeFill(std.cz* p0, uint p1, sbyte p2);
 
 	/// <summary>
-	/// AtlThrow: raises the HRESULT as an ATL exception.
+	/// Raises the HRESULT as an ATL exception.
 	/// </summary>
 	[DllImport("GarnoRaEngine", CallingConvention = CallingConvention.StdCall)]
 	[SuppressUnmanagedCodeSecurity]
-	internal static extern void aig(int hr);
+	internal static extern void AtlThrow(int hr);
 
 	[DllImport("msvcrt", CallingConvention = CallingConvention.StdCall)]
 	[SuppressUnmanagedCodeSecurity]
@@ -79,9 +89,9 @@ internal partial class Module1
 	/// </summary>
 	internal unsafe static int _atexit_m(delegate*<void> func)
 	{
-		fixed (uint* size = &aaw)
-		fixed (delegate*<void>** end = &aaz)
-		fixed (delegate*<void>** begin = &aav)
+		fixed (uint* size = &__exit_list_size)
+		fixed (delegate*<void>** end = &__onexitend_m)
+		fixed (delegate*<void>** begin = &__onexitbegin_m)
 		{
 			return _atexit_helper(func, size, end, begin);
 		}
@@ -90,22 +100,22 @@ internal partial class Module1
 	/// <summary>
 	/// Exit handlers of the module's static native objects, which this port does not have.
 	/// </summary>
-	internal static void akq()
+	internal static void ExitHandlerA()
 	{
 	}
 
-	internal static void ans()
+	internal static void ExitHandlerB()
 	{
 	}
 
 	[return: MarshalAs(UnmanagedType.U1)]
-	internal static bool asc()
+	internal static bool IsDefaultDomain()
 	{
 		return AppDomain.CurrentDomain.IsDefaultAppDomain();
 	}
 
 	[return: MarshalAs(UnmanagedType.U1)]
-	internal static bool asd()
+	internal static bool HasNative()
 	{
 		return __scrt_is_safe_for_managed_code();
 	}
@@ -113,10 +123,10 @@ internal partial class Module1
 	/// <summary>
 	/// Initializes the default app domain: the per-process exit list.
 	/// </summary>
-	internal static void asg()
+	internal static void InitializePerProcess()
 	{
 		_initatexit_m();
-		aae = true;
+		initializedPerProcess = true;
 	}
 
 	internal unsafe static void _app_exit_callback()
@@ -126,13 +136,13 @@ internal partial class Module1
 
 	internal unsafe static void _exit_callback()
 	{
-		RunExitList(ref aav, ref aaz);
+		RunExitList(ref __onexitbegin_m, ref __onexitend_m);
 	}
 
 	/// <summary>
 	/// Runs when the last app domain unloads.
 	/// </summary>
-	internal static void asx()
+	internal static void UninitializeDefaultDomain()
 	{
 		_exit_callback();
 		LockTerminate();
@@ -142,9 +152,9 @@ internal partial class Module1
 	/// Initializes this app domain: the default-domain part once, the app-domain exit list and the
 	/// unload events.
 	/// </summary>
-	internal unsafe static void asu(b.LanguageSupport* languageSupport)
+	internal unsafe static void InitializeAppDomain(b.LanguageSupport* languageSupport)
 	{
-		if (asc())
+		if (IsDefaultDomain())
 		{
 			InitializeDefaultAppDomain(languageSupport);
 		}
@@ -156,7 +166,7 @@ internal partial class Module1
 	/// <summary>
 	/// Stores the lock object behind a new GCHandle.
 	/// </summary>
-	internal unsafe static void atk(object value)
+	internal unsafe static void StoreLockObject(object value)
 	{
 		lockHandle = GCHandle.ToIntPtr(GCHandle.Alloc(value)).ToPointer();
 	}
@@ -164,7 +174,7 @@ internal partial class Module1
 	/// <summary>
 	/// The lock object, or null when there is none.
 	/// </summary>
-	internal unsafe static object atl()
+	internal unsafe static object GetLockObject()
 	{
 		if (lockHandle == null)
 		{
@@ -176,7 +186,7 @@ internal partial class Module1
 	/// <summary>
 	/// Frees the lock object's handle.
 	/// </summary>
-	internal unsafe static void atm()
+	internal unsafe static void FreeLockObject()
 	{
 		if (lockHandle != null)
 		{
