@@ -17,7 +17,7 @@ internal partial class Module1
 	/// runtime could relocate them.
 	/// </summary>
 	[FixedAddressValueType]
-	internal static b.Progress initProgress1;
+	internal static CrtImplementationDetails.Progress initProgress1;
 
 	/// <summary>
 	/// Set to 1 by the first DomainUnload call through Interlocked.Exchange. Later calls then skip
@@ -27,7 +27,7 @@ internal partial class Module1
 	internal static int uninitialized;
 
 	[FixedAddressValueType]
-	internal static b.Progress initProgress2;
+	internal static CrtImplementationDetails.Progress initProgress2;
 
 	/// <summary>
 	/// Nonzero once initialization finished. DomainUnload does nothing while this is 0.
@@ -36,13 +36,13 @@ internal partial class Module1
 	internal static int initialized;
 
 	[FixedAddressValueType]
-	internal static b.Progress initProgress3;
+	internal static CrtImplementationDetails.Progress initProgress3;
 
 	[FixedAddressValueType]
 	internal static bool defaultDomainFlag;
 
 	[FixedAddressValueType]
-	internal static b.Progress initProgress4;
+	internal static CrtImplementationDetails.Progress initProgress4;
 
 	/// <summary>
 	/// End of the app-domain exit list, kept encoded with EncodePointer like the begin pointer.
@@ -1404,51 +1404,51 @@ internal partial class Module1
 	/// <summary>
 	/// Size of the wide string, read from offset 16. Capacity is stored at 20.
 	/// </summary>
-	internal unsafe static uint WStringSize(std.ay* c)
+	internal unsafe static uint WStringSize(std.WString* c)
 	{
 		return (uint)(*(int*)((IntPtr)c + 16));
 	}
 
-	internal unsafe static uint* WStringSizePtr(std.az* c)
+	internal unsafe static uint* WStringSizePtr(std.WStringPairB* c)
 	{
 		return (uint*)((IntPtr)c + 16);
 	}
 
-	internal unsafe static std.ba* AsStringValA(std.bb* c)
+	internal unsafe static std.WStringVal* AsStringValA(std.WStringPairA* c)
 	{
-		return (std.ba*)c;
+		return (std.WStringVal*)c;
 	}
 
-	internal unsafe static std.ba* AsStringValB(std.az* c)
+	internal unsafe static std.WStringVal* AsStringValB(std.WStringPairB* c)
 	{
-		return (std.ba*)c;
+		return (std.WStringVal*)c;
 	}
 
-	internal unsafe static void StringBufferDestroy(std.ba._Bxty* c)
-	{
-	}
-
-	internal unsafe static void StringValDestroy(std.ba* c)
+	internal unsafe static void StringBufferDestroy(std.WStringVal._Bxty* c)
 	{
 	}
 
-	internal unsafe static void StringPairDestroyA(std.bb* c)
+	internal unsafe static void StringValDestroy(std.WStringVal* c)
 	{
 	}
 
-	internal unsafe static void StringPairDestroyB(std.az* c)
+	internal unsafe static void StringPairDestroyA(std.WStringPairA* c)
 	{
 	}
 
-	internal unsafe static void WCharAllocDestroyA(std.bc* c, char** _Ptr)
+	internal unsafe static void StringPairDestroyB(std.WStringPairB* c)
 	{
 	}
 
-	internal unsafe static void WCharAllocDestroyB(std.bc* _Al, char** _Ptr)
+	internal unsafe static void WCharAllocDestroyA(std.WCharAllocA* c, char** _Ptr)
 	{
 	}
 
-	internal unsafe static void WCharAllocDestroyC(std.be* c, char** _Ptr)
+	internal unsafe static void WCharAllocDestroyB(std.WCharAllocA* _Al, char** _Ptr)
+	{
+	}
+
+	internal unsafe static void WCharAllocDestroyC(std.WCharAllocB* c, char** _Ptr)
 	{
 	}
 
@@ -1457,9 +1457,9 @@ internal partial class Module1
 		return _Val;
 	}
 
-	internal unsafe static std.ba._Bxty* AsStringBuffer(std.az* c)
+	internal unsafe static std.WStringVal._Bxty* AsStringBuffer(std.WStringPairB* c)
 	{
-		return (std.ba._Bxty*)c;
+		return (std.WStringVal._Bxty*)c;
 	}
 
 	/// <summary>
@@ -1505,39 +1505,39 @@ internal partial class Module1
 		delete(_Ptr);
 	}
 
-	internal unsafe static void WCharDeallocateA(std.bc* c, char* _Ptr, uint _Count)
+	internal unsafe static void WCharDeallocateA(std.WCharAllocA* c, char* _Ptr, uint _Count)
 	{
 		DeallocateChecked(_Ptr, _Count, 2U);
 	}
 
-	internal unsafe static void WCharDeallocateB(std.be* c, char* _Ptr, uint _Count)
+	internal unsafe static void WCharDeallocateB(std.WCharAllocB* c, char* _Ptr, uint _Count)
 	{
 		DeallocateChecked(_Ptr, _Count, 2U);
 	}
 
-	internal unsafe static std.be* AsWCharAllocA(std.bb* c)
+	internal unsafe static std.WCharAllocB* AsWCharAllocA(std.WStringPairA* c)
 	{
-		return (std.be*)c;
+		return (std.WCharAllocB*)c;
 	}
 
-	internal unsafe static std.be* AsWCharAllocB(std.az* c)
+	internal unsafe static std.WCharAllocB* AsWCharAllocB(std.WStringPairB* c)
 	{
-		return (std.be*)c;
+		return (std.WCharAllocB*)c;
 	}
 
-	internal unsafe static uint* WStringCapacityPtr(std.az* c)
+	internal unsafe static uint* WStringCapacityPtr(std.WStringPairB* c)
 	{
 		return (uint*)((IntPtr)c + 20);
 	}
 
-	internal unsafe static std.ba* AsStringValC(std.bb* c)
+	internal unsafe static std.WStringVal* AsStringValC(std.WStringPairA* c)
 	{
-		return (std.ba*)c;
+		return (std.WStringVal*)c;
 	}
 
-	internal unsafe static std.ba* AsStringValD(std.az* c)
+	internal unsafe static std.WStringVal* AsStringValD(std.WStringPairB* c)
 	{
-		return (std.ba*)c;
+		return (std.WStringVal*)c;
 	}
 
 	internal unsafe static void AssignWChar(char* _Left, char* _Right)
@@ -1553,7 +1553,7 @@ internal partial class Module1
 	/// <summary>
 	/// Sets the wide string length and writes the terminating zero char at byte offset size * 2.
 	/// </summary>
-	internal unsafe static void WStringEos(std.ay* c, uint _Newsize)
+	internal unsafe static void WStringEos(std.WString* c, uint _Newsize)
 	{
 		*(int*)((IntPtr)c + 16) = (int)_Newsize;
 		char* ptr;
@@ -1650,19 +1650,19 @@ internal partial class Module1
 		return c;
 	}
 
-	internal unsafe static TFBXDisplayDescription* DisplayVectorData(std.db* c)
+	internal unsafe static TFBXDisplayDescription* DisplayVectorData(std.DisplayVector* c)
 	{
 		return *(TFBXDisplayDescription**)c;
 	}
 
-	internal unsafe static TFBXDisplayDescription* DisplayVectorAt(std.db* c, uint _Pos)
+	internal unsafe static TFBXDisplayDescription* DisplayVectorAt(std.DisplayVector* c, uint _Pos)
 	{
 		// Display entries are 88 bytes each. Entry 2 starts 176 bytes past the buffer start. _Pos
 		// is not checked against the size.
 		return (TFBXDisplayDescription*)((IntPtr)(*(TFBXDisplayDescription**)c) + (int)(_Pos * 88U));
 	}
 
-	internal unsafe static void DisplayVectorDestroy(std.db* c)
+	internal unsafe static void DisplayVectorDestroy(std.DisplayVector* c)
 	{
 		DisplayVectorTidy(c);
 	}
@@ -1670,14 +1670,14 @@ internal partial class Module1
 	/// <summary>
 	/// Hands the buffer to the caller and clears the slot, so CharBufferDestroy will not free it.
 	/// </summary>
-	internal unsafe static sbyte* CharBufferRelease(msclr.interop.details.dc* c)
+	internal unsafe static sbyte* CharBufferRelease(msclr.interop.details.char_buffer* c)
 	{
 		sbyte* result = *(sbyte**)c;
 		*(int*)c = 0;
 		return result;
 	}
 
-	internal unsafe static sbyte* CharBufferGet(msclr.interop.details.dc* c)
+	internal unsafe static sbyte* CharBufferGet(msclr.interop.details.char_buffer* c)
 	{
 		return *(sbyte**)c;
 	}
@@ -1685,38 +1685,38 @@ internal partial class Module1
 	/// <summary>
 	/// Frees the buffer with array delete, which matches NewArray in CharBufferCreate.
 	/// </summary>
-	internal unsafe static void CharBufferDestroy(msclr.interop.details.dc* c)
+	internal unsafe static void CharBufferDestroy(msclr.interop.details.char_buffer* c)
 	{
 		DeleteArray(*(void**)c);
 	}
 
-	internal unsafe static msclr.interop.details.dc* CharBufferCreate(msclr.interop.details.dc* _This, uint size)
+	internal unsafe static msclr.interop.details.char_buffer* CharBufferCreate(msclr.interop.details.char_buffer* _This, uint size)
 	{
 		*(void**)_This = NewArray(size);
 		return _This;
 	}
 
-	internal unsafe static uint StringSize(std.cz* c)
+	internal unsafe static uint StringSize(std.CharString* c)
 	{
 		return (uint)(*(int*)((IntPtr)c + 16));
 	}
 
-	internal unsafe static TFBXDisplayDescription** DisplayVectorLastPtr(std.de* c)
+	internal unsafe static TFBXDisplayDescription** DisplayVectorLastPtr(std.DisplayVectorPairA* c)
 	{
 		return (TFBXDisplayDescription**)((IntPtr)c + 4);
 	}
 
-	internal unsafe static TFBXDisplayDescription** DisplayVectorFirstPtr(std.de* c)
+	internal unsafe static TFBXDisplayDescription** DisplayVectorFirstPtr(std.DisplayVectorPairA* c)
 	{
 		return (TFBXDisplayDescription**)c;
 	}
 
-	internal unsafe static std.df* AsDisplayAllocA(std.de* c)
+	internal unsafe static std.DisplayAllocA* AsDisplayAllocA(std.DisplayVectorPairA* c)
 	{
-		return (std.df*)c;
+		return (std.DisplayAllocA*)c;
 	}
 
-	internal unsafe static std.de* DisplayVectorValInit(std.de* c)
+	internal unsafe static std.DisplayVectorPairA* DisplayVectorValInit(std.DisplayVectorPairA* c)
 	{
 		*(int*)c = 0;
 		*(int*)((IntPtr)c + 4) = 0;
@@ -1728,7 +1728,7 @@ internal partial class Module1
 	/// Frees the display buffer and zeroes first, last and end, so a repeated call sees a null
 	/// first pointer and does nothing.
 	/// </summary>
-	internal unsafe static void DisplayVectorTidy(std.db* c)
+	internal unsafe static void DisplayVectorTidy(std.DisplayVector* c)
 	{
 		uint num = (uint)(*(int*)c);
 		if (num != 0U)
@@ -1742,36 +1742,36 @@ internal partial class Module1
 		}
 	}
 
-	internal unsafe static std.df* AsDisplayAllocB(std.dh* c)
+	internal unsafe static std.DisplayAllocA* AsDisplayAllocB(std.DisplayVectorPairB* c)
 	{
-		return (std.df*)c;
+		return (std.DisplayAllocA*)c;
 	}
 
-	internal unsafe static void DisplayDeallocateA(std.df* c, TFBXDisplayDescription* _Ptr, uint _Count)
+	internal unsafe static void DisplayDeallocateA(std.DisplayAllocA* c, TFBXDisplayDescription* _Ptr, uint _Count)
 	{
 		DeallocateChecked(_Ptr, _Count, 88U);
 	}
 
-	internal unsafe static TFBXDisplayDescription* DisplayAllocateA(std.df* c, uint _Count)
+	internal unsafe static TFBXDisplayDescription* DisplayAllocateA(std.DisplayAllocA* c, uint _Count)
 	{
 		return (TFBXDisplayDescription*)Allocate(_Count, 88U, true);
 	}
 
-	internal unsafe static TFBXDisplayDescription** DisplayVectorEndPtr(std.de* c)
+	internal unsafe static TFBXDisplayDescription** DisplayVectorEndPtr(std.DisplayVectorPairA* c)
 	{
 		return (TFBXDisplayDescription**)((IntPtr)c + 8);
 	}
 
-	internal unsafe static std.di* AsDisplayVectorValA(std.de* c)
+	internal unsafe static std.DisplayVectorVal* AsDisplayVectorValA(std.DisplayVectorPairA* c)
 	{
-		return (std.di*)c;
+		return (std.DisplayVectorVal*)c;
 	}
 
-	internal unsafe static void DisplayVectorValDestroy(std.de* c)
+	internal unsafe static void DisplayVectorValDestroy(std.DisplayVectorPairA* c)
 	{
 	}
 
-	internal unsafe static void DisplayVectorDestroyRange(std.db* c, TFBXDisplayDescription* _First, TFBXDisplayDescription* _Last)
+	internal unsafe static void DisplayVectorDestroyRange(std.DisplayVector* c, TFBXDisplayDescription* _First, TFBXDisplayDescription* _Last)
 	{
 	}
 
@@ -1779,47 +1779,47 @@ internal partial class Module1
 	/// 48806446 is 4294967295 / 88 rounded down. It is the largest element count whose byte size
 	/// fits in 32 bits for 88-byte display entries.
 	/// </summary>
-	internal unsafe static uint DisplayVectorMaxSize(std.db* c)
+	internal unsafe static uint DisplayVectorMaxSize(std.DisplayVector* c)
 	{
 		return 48806446U;
 	}
 
-	internal unsafe static std.di* AsDisplayVectorValB(std.dh* c)
+	internal unsafe static std.DisplayVectorVal* AsDisplayVectorValB(std.DisplayVectorPairB* c)
 	{
-		return (std.di*)c;
+		return (std.DisplayVectorVal*)c;
 	}
 
-	internal unsafe static uint DisplayAllocMaxSizeA(std.df* c, std._Nil p1)
+	internal unsafe static uint DisplayAllocMaxSizeA(std.DisplayAllocA* c, std._Nil p1)
 	{
 		return 48806446U;
 	}
 
-	internal unsafe static std.df* AsDisplayAllocC(std.de* c)
+	internal unsafe static std.DisplayAllocA* AsDisplayAllocC(std.DisplayVectorPairA* c)
 	{
-		return (std.df*)c;
+		return (std.DisplayAllocA*)c;
 	}
 
-	internal unsafe static TFBXDisplayDescription* DisplayAllocateB(std.dj* c, uint _Count)
+	internal unsafe static TFBXDisplayDescription* DisplayAllocateB(std.DisplayAllocB* c, uint _Count)
 	{
 		return (TFBXDisplayDescription*)Allocate(_Count, 88U, true);
 	}
 
-	internal unsafe static void DisplayDeallocateB(std.dj* c, TFBXDisplayDescription* _Ptr, uint _Count)
+	internal unsafe static void DisplayDeallocateB(std.DisplayAllocB* c, TFBXDisplayDescription* _Ptr, uint _Count)
 	{
 		DeallocateChecked(_Ptr, _Count, 88U);
 	}
 
-	internal unsafe static std.df* AsDisplayAllocD(std.dh* c)
+	internal unsafe static std.DisplayAllocA* AsDisplayAllocD(std.DisplayVectorPairB* c)
 	{
-		return (std.df*)c;
+		return (std.DisplayAllocA*)c;
 	}
 
-	internal unsafe static uint DisplayAllocMaxSizeB(std.dj* _Al)
+	internal unsafe static uint DisplayAllocMaxSizeB(std.DisplayAllocB* _Al)
 	{
 		return 48806446U;
 	}
 
-	internal unsafe static uint DisplayAllocMaxSizeC(std.dj* c)
+	internal unsafe static uint DisplayAllocMaxSizeC(std.DisplayAllocB* c)
 	{
 		return 48806446U;
 	}
@@ -1829,13 +1829,13 @@ internal partial class Module1
 		return _Ptr;
 	}
 
-	internal unsafe static void DisplayDefaultConstruct(TFBXDisplayDescription* _First, uint _Count, std.df* _Al)
+	internal unsafe static void DisplayDefaultConstruct(TFBXDisplayDescription* _First, uint _Count, std.DisplayAllocA* _Al)
 	{
-		std.k tag = default(std.k);
+		std.ValueConstructTag tag = default(std.ValueConstructTag);
 		DisplayValueConstruct(_First, _Count, _Al, tag);
 	}
 
-	internal unsafe static std.dh* DisplayPairInit(std.dh* c, std._Zero_then_variadic_args_t p1)
+	internal unsafe static std.DisplayVectorPairB* DisplayPairInit(std.DisplayVectorPairB* c, std._Zero_then_variadic_args_t p1)
 	{
 		*(int*)c = 0;
 		*(int*)((IntPtr)c + 4) = 0;
@@ -1843,11 +1843,11 @@ internal partial class Module1
 		return c;
 	}
 
-	internal unsafe static void DisplayDestroyRangeA(TFBXDisplayDescription* _First, TFBXDisplayDescription* _Last, std.df* _Al)
+	internal unsafe static void DisplayDestroyRangeA(TFBXDisplayDescription* _First, TFBXDisplayDescription* _Last, std.DisplayAllocA* _Al)
 	{
 	}
 
-	internal unsafe static std.di* DisplayVectorValInitB(std.di* c)
+	internal unsafe static std.DisplayVectorVal* DisplayVectorValInitB(std.DisplayVectorVal* c)
 	{
 		*(int*)c = 0;
 		*(int*)((IntPtr)c + 4) = 0;
@@ -1855,17 +1855,17 @@ internal partial class Module1
 		return c;
 	}
 
-	internal unsafe static std.df* ForwardDisplayAllocA(std.df* _Left)
+	internal unsafe static std.DisplayAllocA* ForwardDisplayAllocA(std.DisplayAllocA* _Left)
 	{
 		return _Left;
 	}
 
-	internal unsafe static std.dj* ForwardDisplayAllocB(std.dj* _Left)
+	internal unsafe static std.DisplayAllocB* ForwardDisplayAllocB(std.DisplayAllocB* _Left)
 	{
 		return _Left;
 	}
 
-	internal unsafe static void DisplayDestroyRangeB(TFBXDisplayDescription* _First, TFBXDisplayDescription* _Last, std.df* _Al, std.cy tag)
+	internal unsafe static void DisplayDestroyRangeB(TFBXDisplayDescription* _First, TFBXDisplayDescription* _Last, std.DisplayAllocA* _Al, std.TrivialTag tag)
 	{
 	}
 
@@ -1873,34 +1873,34 @@ internal partial class Module1
 	{
 	}
 
-	internal unsafe static uint* StringSizePtrA(std.dl* c)
+	internal unsafe static uint* StringSizePtrA(std.CharStringPairB* c)
 	{
 		return (uint*)((IntPtr)c + 16);
 	}
 
 	[SpecialName]
-	internal unsafe static std.bc* WCharAllocAssign(std.bc* c, std.bc* other)
+	internal unsafe static std.WCharAllocA* WCharAllocAssign(std.WCharAllocA* c, std.WCharAllocA* other)
 	{
 		return c;
 	}
 
 	[SpecialName]
-	internal unsafe static std.dq* ByteAllocAssignA(std.dq* c, std.dq* other)
+	internal unsafe static std.CharAllocA* ByteAllocAssignA(std.CharAllocA* c, std.CharAllocA* other)
 	{
 		return c;
 	}
 
-	internal unsafe static std.dr* ByteAllocAssignB(std.dr* c, std.dr* _Right)
+	internal unsafe static std.CharAllocB* ByteAllocAssignB(std.CharAllocB* c, std.CharAllocB* _Right)
 	{
 		return c;
 	}
 
-	internal unsafe static std.dr* ForwardByteAllocA(std.dr* _Arg)
+	internal unsafe static std.CharAllocB* ForwardByteAllocA(std.CharAllocB* _Arg)
 	{
 		return _Arg;
 	}
 
-	internal unsafe static std.dr* ForwardByteAllocB(std.dr* _Arg)
+	internal unsafe static std.CharAllocB* ForwardByteAllocB(std.CharAllocB* _Arg)
 	{
 		return _Arg;
 	}
@@ -1925,7 +1925,7 @@ internal partial class Module1
 	/// <summary>
 	/// Moves the contents of _Right into c, then resets _Right to an empty string.
 	/// </summary>
-	internal unsafe static void StringTakeContents(std.cz* c, std.cz* _Right)
+	internal unsafe static void StringTakeContents(std.CharString* c, std.CharString* _Right)
 	{
 		// A capacity below 16 means the bytes are stored inline. They are copied as size + 1 bytes
 		// so the terminating zero comes along.
@@ -1950,40 +1950,40 @@ internal partial class Module1
 		StringTidy(_Right, false, 0U);
 	}
 
-	internal unsafe static std.cz* ForwardString(std.cz* _Arg)
+	internal unsafe static std.CharString* ForwardString(std.CharString* _Arg)
 	{
 		return _Arg;
 	}
 
-	internal unsafe static uint ByteAllocMaxSizeA(std.dq* c)
+	internal unsafe static uint ByteAllocMaxSizeA(std.CharAllocA* c)
 	{
 		return uint.MaxValue;
 	}
 
-	internal unsafe static uint ByteAllocMaxSizeB(std.dq* _Al)
+	internal unsafe static uint ByteAllocMaxSizeB(std.CharAllocA* _Al)
 	{
 		return uint.MaxValue;
 	}
 
-	internal unsafe static uint ByteAllocMaxSizeC(std.dr* c, std._Nil p1)
+	internal unsafe static uint ByteAllocMaxSizeC(std.CharAllocB* c, std._Nil p1)
 	{
 		return uint.MaxValue;
 	}
 
-	internal unsafe static std.dr* AsByteAllocA(std.dt* c)
+	internal unsafe static std.CharAllocB* AsByteAllocA(std.CharStringPairA* c)
 	{
-		return (std.dr*)c;
+		return (std.CharAllocB*)c;
 	}
 
-	internal unsafe static std.dr* AsByteAllocB(std.dl* c)
+	internal unsafe static std.CharAllocB* AsByteAllocB(std.CharStringPairB* c)
 	{
-		return (std.dr*)c;
+		return (std.CharAllocB*)c;
 	}
 
 	/// <summary>
 	/// One below the 32-bit maximum, leaving room for the terminating zero char.
 	/// </summary>
-	internal unsafe static uint StringMaxSize(std.cz* c)
+	internal unsafe static uint StringMaxSize(std.CharString* c)
 	{
 		return 4294967294U;
 	}
@@ -2047,12 +2047,12 @@ internal partial class Module1
 		return result;
 	}
 
-	internal unsafe static sbyte* ByteAllocateA(std.dq* c, uint _Count)
+	internal unsafe static sbyte* ByteAllocateA(std.CharAllocA* c, uint _Count)
 	{
 		return (sbyte*)Allocate(_Count, 1U, true);
 	}
 
-	internal unsafe static sbyte* ByteAllocateB(std.dr* c, uint _Count)
+	internal unsafe static sbyte* ByteAllocateB(std.CharAllocB* c, uint _Count)
 	{
 		return (sbyte*)Allocate(_Count, 1U, true);
 	}
@@ -2062,7 +2062,7 @@ internal partial class Module1
 		return _Where;
 	}
 
-	internal unsafe static void ConstructCharPtrA(std.dq* c, sbyte** _Ptr, sbyte** _Val)
+	internal unsafe static void ConstructCharPtrA(std.CharAllocA* c, sbyte** _Ptr, sbyte** _Val)
 	{
 		if (_Ptr != null)
 		{
@@ -2070,7 +2070,7 @@ internal partial class Module1
 		}
 	}
 
-	internal unsafe static void ConstructCharPtrB(std.dq* _Al, sbyte** _Ptr, sbyte** _Val)
+	internal unsafe static void ConstructCharPtrB(std.CharAllocA* _Al, sbyte** _Ptr, sbyte** _Val)
 	{
 		if (_Ptr != null)
 		{
@@ -2083,7 +2083,7 @@ internal partial class Module1
 		return _Arg;
 	}
 
-	internal unsafe static void ConstructCharPtrC(std.dr* c, sbyte** _Ptr, sbyte** _Val)
+	internal unsafe static void ConstructCharPtrC(std.CharAllocB* c, sbyte** _Ptr, sbyte** _Val)
 	{
 		if (_Ptr != null)
 		{
@@ -2091,56 +2091,56 @@ internal partial class Module1
 		}
 	}
 
-	internal unsafe static uint* StringSizePtrB(std.dl* c)
+	internal unsafe static uint* StringSizePtrB(std.CharStringPairB* c)
 	{
 		return (uint*)((IntPtr)c + 16);
 	}
 
-	internal unsafe static void StringResize(std.cz* c, uint _Newsize)
+	internal unsafe static void StringResize(std.CharString* c, uint _Newsize)
 	{
 		StringResizeFill(c, _Newsize, (sbyte)0);
 	}
 
-	internal unsafe static std.dq* ByteAllocInitA(std.dq* c)
+	internal unsafe static std.CharAllocA* ByteAllocInitA(std.CharAllocA* c)
 	{
 		return c;
 	}
 
-	internal unsafe static std.dr* ByteAllocInitB(std.dr* c)
+	internal unsafe static std.CharAllocB* ByteAllocInitB(std.CharAllocB* c)
 	{
 		return c;
 	}
 
-	internal unsafe static std.dw._Bxty* StringBufferInit(std.dw._Bxty* c)
+	internal unsafe static std.CharStringVal._Bxty* StringBufferInit(std.CharStringVal._Bxty* c)
 	{
 		return c;
 	}
 
-	internal unsafe static void StringBufferDestroyB(std.dw._Bxty* c)
+	internal unsafe static void StringBufferDestroyB(std.CharStringVal._Bxty* c)
 	{
 	}
 
-	internal unsafe static void StringValDestroyB(std.dw* c)
+	internal unsafe static void StringValDestroyB(std.CharStringVal* c)
 	{
 	}
 
-	internal unsafe static void StringPairDestroyC(std.dt* c)
+	internal unsafe static void StringPairDestroyC(std.CharStringPairA* c)
 	{
 	}
 
-	internal unsafe static void StringPairDestroyD(std.dl* c)
+	internal unsafe static void StringPairDestroyD(std.CharStringPairB* c)
 	{
 	}
 
-	internal unsafe static void CharAllocDestroyA(std.dq* c, sbyte** _Ptr)
+	internal unsafe static void CharAllocDestroyA(std.CharAllocA* c, sbyte** _Ptr)
 	{
 	}
 
-	internal unsafe static void CharAllocDestroyB(std.dq* _Al, sbyte** _Ptr)
+	internal unsafe static void CharAllocDestroyB(std.CharAllocA* _Al, sbyte** _Ptr)
 	{
 	}
 
-	internal unsafe static void CharAllocDestroyC(std.dr* c, sbyte** _Ptr)
+	internal unsafe static void CharAllocDestroyC(std.CharAllocB* c, sbyte** _Ptr)
 	{
 	}
 
@@ -2149,44 +2149,44 @@ internal partial class Module1
 		return _Val;
 	}
 
-	internal unsafe static std.dw._Bxty* AsCharStringBuffer(std.dl* c)
+	internal unsafe static std.CharStringVal._Bxty* AsCharStringBuffer(std.CharStringPairB* c)
 	{
-		return (std.dw._Bxty*)c;
+		return (std.CharStringVal._Bxty*)c;
 	}
 
-	internal unsafe static void ByteDeallocateA(std.dq* c, sbyte* _Ptr, uint _Count)
-	{
-		DeallocateChecked(_Ptr, _Count, 1U);
-	}
-
-	internal unsafe static void ByteDeallocateB(std.dr* c, sbyte* _Ptr, uint _Count)
+	internal unsafe static void ByteDeallocateA(std.CharAllocA* c, sbyte* _Ptr, uint _Count)
 	{
 		DeallocateChecked(_Ptr, _Count, 1U);
 	}
 
-	internal unsafe static std.dr* AsByteAllocC(std.dt* c)
+	internal unsafe static void ByteDeallocateB(std.CharAllocB* c, sbyte* _Ptr, uint _Count)
 	{
-		return (std.dr*)c;
+		DeallocateChecked(_Ptr, _Count, 1U);
 	}
 
-	internal unsafe static std.dr* AsByteAllocD(std.dl* c)
+	internal unsafe static std.CharAllocB* AsByteAllocC(std.CharStringPairA* c)
 	{
-		return (std.dr*)c;
+		return (std.CharAllocB*)c;
 	}
 
-	internal unsafe static uint* StringCapacityPtr(std.dl* c)
+	internal unsafe static std.CharAllocB* AsByteAllocD(std.CharStringPairB* c)
+	{
+		return (std.CharAllocB*)c;
+	}
+
+	internal unsafe static uint* StringCapacityPtr(std.CharStringPairB* c)
 	{
 		return (uint*)((IntPtr)c + 20);
 	}
 
-	internal unsafe static std.dw* AsStringValE(std.dt* c)
+	internal unsafe static std.CharStringVal* AsStringValE(std.CharStringPairA* c)
 	{
-		return (std.dw*)c;
+		return (std.CharStringVal*)c;
 	}
 
-	internal unsafe static std.dw* AsStringValF(std.dl* c)
+	internal unsafe static std.CharStringVal* AsStringValF(std.CharStringPairB* c)
 	{
-		return (std.dw*)c;
+		return (std.CharStringVal*)c;
 	}
 
 	internal unsafe static void AssignChar(sbyte* _Left, sbyte* _Right)
@@ -2199,14 +2199,14 @@ internal partial class Module1
 		return _Ptr;
 	}
 
-	internal unsafe static std.dw* AsStringValG(std.dt* c)
+	internal unsafe static std.CharStringVal* AsStringValG(std.CharStringPairA* c)
 	{
-		return (std.dw*)c;
+		return (std.CharStringVal*)c;
 	}
 
-	internal unsafe static std.dw* AsStringValH(std.dl* c)
+	internal unsafe static std.CharStringVal* AsStringValH(std.CharStringPairB* c)
 	{
-		return (std.dw*)c;
+		return (std.CharStringVal*)c;
 	}
 
 	/// <summary>
@@ -2470,7 +2470,7 @@ internal partial class Module1
 	/// Out-of-range indices raise a structured exception instead of returning a pointer. The null
 	/// return that follows is only reached if that exception is continued.
 	/// </summary>
-	internal unsafe static ushort* AtlSimpleArrayAt(ATL.fz* c, int nIndex)
+	internal unsafe static ushort* AtlSimpleArrayAt(ATL.CSimpleArray* c, int nIndex)
 	{
 		if (nIndex < 0 || nIndex >= *(int*)((IntPtr)c + 4))
 		{
@@ -2483,7 +2483,7 @@ internal partial class Module1
 	/// <summary>
 	/// Frees the buffer and resets the size and capacity fields to 0, so the array can be reused.
 	/// </summary>
-	internal unsafe static void AtlSimpleArrayRemoveAll(ATL.fz* c)
+	internal unsafe static void AtlSimpleArrayRemoveAll(ATL.CSimpleArray* c)
 	{
 		uint num = (uint)(*(int*)c);
 		if (num != 0U)
@@ -2495,12 +2495,12 @@ internal partial class Module1
 		*(int*)((IntPtr)c + 8) = 0;
 	}
 
-	internal unsafe static int AtlSimpleArrayGetSize(ATL.fz* c)
+	internal unsafe static int AtlSimpleArrayGetSize(ATL.CSimpleArray* c)
 	{
 		return *(int*)((IntPtr)c + 4);
 	}
 
-	internal unsafe static ATL.fz* AtlSimpleArrayInit(ATL.fz* c)
+	internal unsafe static ATL.CSimpleArray* AtlSimpleArrayInit(ATL.CSimpleArray* c)
 	{
 		*(int*)c = 0;
 		*(int*)((IntPtr)c + 4) = 0;
@@ -2623,7 +2623,7 @@ internal partial class Module1
 		return c;
 	}
 
-	internal unsafe static void AtlSimpleArrayDestroy(ATL.fz* c)
+	internal unsafe static void AtlSimpleArrayDestroy(ATL.CSimpleArray* c)
 	{
 		AtlSimpleArrayRemoveAll(c);
 	}
@@ -2706,7 +2706,7 @@ internal partial class Module1
 		return c;
 	}
 
-	internal unsafe static TMFCamera* CameraPtrGetA(std.md* c)
+	internal unsafe static TMFCamera* CameraPtrGetA(std.CameraPtr* c)
 	{
 		return *(TMFCamera**)c;
 	}
@@ -2715,7 +2715,7 @@ internal partial class Module1
 	/// Destroys and frees the owned camera. A null pointer is skipped. The stored pointer is not
 	/// cleared, so this must run only once.
 	/// </summary>
-	internal unsafe static void CameraPtrDestroy(std.md* c)
+	internal unsafe static void CameraPtrDestroy(std.CameraPtr* c)
 	{
 		int num = *(int*)c;
 		if (num != 0)
@@ -2726,23 +2726,23 @@ internal partial class Module1
 		}
 	}
 
-	internal unsafe static std.md* CameraPtrInit(std.md* c, TMFCamera* _Ptr)
+	internal unsafe static std.CameraPtr* CameraPtrInit(std.CameraPtr* c, TMFCamera* _Ptr)
 	{
 		*(TMFCamera**)c = _Ptr;
 		return c;
 	}
 
-	internal unsafe static byte* ByteVectorData(std.mb* c)
+	internal unsafe static byte* ByteVectorData(std.ByteVector* c)
 	{
 		return *(byte**)c;
 	}
 
-	internal unsafe static void ByteVectorDestroy(std.mb* c)
+	internal unsafe static void ByteVectorDestroy(std.ByteVector* c)
 	{
 		ByteVectorTidy(c);
 	}
 
-	internal unsafe static std.mb* ByteVectorInit(std.mb* c)
+	internal unsafe static std.ByteVector* ByteVectorInit(std.ByteVector* c)
 	{
 		*(int*)c = 0;
 		*(int*)((IntPtr)c + 4) = 0;
@@ -2755,17 +2755,17 @@ internal partial class Module1
 		return _Val;
 	}
 
-	internal unsafe static std.mg* AsCameraDeleterA(std.mf* c)
+	internal unsafe static std.CameraDeleter* AsCameraDeleterA(std.CameraPtrPairA* c)
 	{
-		return (std.mg*)c;
+		return (std.CameraDeleter*)c;
 	}
 
-	internal unsafe static TMFCamera* CameraPtrGetB(std.md* c)
+	internal unsafe static TMFCamera* CameraPtrGetB(std.CameraPtr* c)
 	{
 		return *(TMFCamera**)c;
 	}
 
-	internal unsafe static TMFCamera* CameraPtrGetC(std.md* c)
+	internal unsafe static TMFCamera* CameraPtrGetC(std.CameraPtr* c)
 	{
 		return *(TMFCamera**)c;
 	}
@@ -2773,7 +2773,7 @@ internal partial class Module1
 	/// <summary>
 	/// Deleter for the owned camera pointer. Null is accepted and ignored.
 	/// </summary>
-	internal unsafe static void CameraDelete(std.mg* c, TMFCamera* _Ptr)
+	internal unsafe static void CameraDelete(std.CameraDeleter* c, TMFCamera* _Ptr)
 	{
 		if (_Ptr != null)
 		{
@@ -2782,22 +2782,22 @@ internal partial class Module1
 		}
 	}
 
-	internal unsafe static byte** ByteVectorLastPtrA(std.mh* c)
+	internal unsafe static byte** ByteVectorLastPtrA(std.ByteVectorPairA* c)
 	{
 		return (byte**)((IntPtr)c + 4);
 	}
 
-	internal unsafe static byte** ByteVectorFirstPtrA(std.mh* c)
+	internal unsafe static byte** ByteVectorFirstPtrA(std.ByteVectorPairA* c)
 	{
 		return (byte**)c;
 	}
 
-	internal unsafe static std.mi* AsByteAllocE(std.mh* c)
+	internal unsafe static std.ByteAllocA* AsByteAllocE(std.ByteVectorPairA* c)
 	{
-		return (std.mi*)c;
+		return (std.ByteAllocA*)c;
 	}
 
-	internal unsafe static std.mh* ByteVectorValInitA(std.mh* c)
+	internal unsafe static std.ByteVectorPairA* ByteVectorValInitA(std.ByteVectorPairA* c)
 	{
 		*(int*)c = 0;
 		*(int*)((IntPtr)c + 4) = 0;
@@ -2809,7 +2809,7 @@ internal partial class Module1
 	/// The byte vector version of DisplayVectorTidy. The capacity is end - first bytes since each
 	/// element is one byte.
 	/// </summary>
-	internal unsafe static void ByteVectorTidy(std.mb* c)
+	internal unsafe static void ByteVectorTidy(std.ByteVector* c)
 	{
 		uint num = (uint)(*(int*)c);
 		if (num != 0U)
@@ -2825,7 +2825,7 @@ internal partial class Module1
 	/// Only moves the last pointer back. The caller must not shrink by more than the current size,
 	/// because nothing here checks it.
 	/// </summary>
-	internal unsafe static void ByteVectorShrink(std.mb* c, uint _Count)
+	internal unsafe static void ByteVectorShrink(std.ByteVector* c, uint _Count)
 	{
 		*(int*)((IntPtr)c + 4) = *(int*)((IntPtr)c + 4) - (int)_Count;
 	}
@@ -2833,52 +2833,52 @@ internal partial class Module1
 	/// <summary>
 	/// Size is last minus first. Capacity is end minus first.
 	/// </summary>
-	internal unsafe static uint ByteVectorSize(std.mb* c)
+	internal unsafe static uint ByteVectorSize(std.ByteVector* c)
 	{
 		return (uint)(*(int*)((IntPtr)c + 4) - *(int*)c);
 	}
 
-	internal unsafe static std.mg* AsCameraDeleterB(std.mk* c)
+	internal unsafe static std.CameraDeleter* AsCameraDeleterB(std.CameraPtrPairB* c)
 	{
-		return (std.mg*)c;
+		return (std.CameraDeleter*)c;
 	}
 
-	internal unsafe static TMFCamera** CameraPtrPtrA(std.mf* c)
+	internal unsafe static TMFCamera** CameraPtrPtrA(std.CameraPtrPairA* c)
 	{
 		return (TMFCamera**)c;
 	}
 
-	internal unsafe static std.mi* AsByteAllocF(std.ml* c)
+	internal unsafe static std.ByteAllocA* AsByteAllocF(std.ByteVectorPairB* c)
 	{
-		return (std.mi*)c;
+		return (std.ByteAllocA*)c;
 	}
 
-	internal unsafe static void ByteDeallocateC(std.mi* c, byte* _Ptr, uint _Count)
+	internal unsafe static void ByteDeallocateC(std.ByteAllocA* c, byte* _Ptr, uint _Count)
 	{
 		DeallocateChecked(_Ptr, _Count, 1U);
 	}
 
-	internal unsafe static byte** ByteVectorEndPtrA(std.mh* c)
+	internal unsafe static byte** ByteVectorEndPtrA(std.ByteVectorPairA* c)
 	{
 		return (byte**)((IntPtr)c + 8);
 	}
 
-	internal unsafe static byte** ByteVectorLastPtrB(std.mh* c)
+	internal unsafe static byte** ByteVectorLastPtrB(std.ByteVectorPairA* c)
 	{
 		return (byte**)((IntPtr)c + 4);
 	}
 
-	internal unsafe static byte** ByteVectorFirstPtrB(std.mh* c)
+	internal unsafe static byte** ByteVectorFirstPtrB(std.ByteVectorPairA* c)
 	{
 		return (byte**)c;
 	}
 
-	internal unsafe static std.mm* AsByteVectorValA(std.mh* c)
+	internal unsafe static std.ByteVectorVal* AsByteVectorValA(std.ByteVectorPairA* c)
 	{
-		return (std.mm*)c;
+		return (std.ByteVectorVal*)c;
 	}
 
-	internal unsafe static void ByteVectorValDestroy(std.mh* c)
+	internal unsafe static void ByteVectorValDestroy(std.ByteVectorPairA* c)
 	{
 	}
 
@@ -2886,7 +2886,7 @@ internal partial class Module1
 	/// Grows capacity by half, or to _Count if that is larger. For example, capacity 100 with
 	/// _Count 101 gives 150, and capacity 0 gives _Count.
 	/// </summary>
-	internal unsafe static uint ByteVectorCalculateGrowth(std.mb* c, uint _Count)
+	internal unsafe static uint ByteVectorCalculateGrowth(std.ByteVector* c, uint _Count)
 	{
 		uint num = (uint)(*(int*)((IntPtr)c + 8) - *(int*)c);
 		uint num2 = num >> 1;
@@ -2914,86 +2914,86 @@ internal partial class Module1
 		return result;
 	}
 
-	internal unsafe static void ByteVectorDestroyRange(std.mb* c, byte* _First, byte* _Last)
+	internal unsafe static void ByteVectorDestroyRange(std.ByteVector* c, byte* _First, byte* _Last)
 	{
 	}
 
-	internal unsafe static uint ByteVectorMaxSize(std.mb* c)
+	internal unsafe static uint ByteVectorMaxSize(std.ByteVector* c)
 	{
 		return uint.MaxValue;
 	}
 
-	internal unsafe static uint ByteVectorUnusedCapacity(std.mb* c)
+	internal unsafe static uint ByteVectorUnusedCapacity(std.ByteVector* c)
 	{
 		return (uint)(*(int*)((IntPtr)c + 8) - *(int*)((IntPtr)c + 4));
 	}
 
-	internal unsafe static TMFCamera** CameraPtrPtrB(std.mk* c)
+	internal unsafe static TMFCamera** CameraPtrPtrB(std.CameraPtrPairB* c)
 	{
 		return (TMFCamera**)c;
 	}
 
-	internal unsafe static std.mm* AsByteVectorValB(std.ml* c)
+	internal unsafe static std.ByteVectorVal* AsByteVectorValB(std.ByteVectorPairB* c)
 	{
-		return (std.mm*)c;
+		return (std.ByteVectorVal*)c;
 	}
 
-	internal unsafe static uint ByteAllocMaxSizeD(std.mi* c, std._Nil p1)
+	internal unsafe static uint ByteAllocMaxSizeD(std.ByteAllocA* c, std._Nil p1)
 	{
 		return uint.MaxValue;
 	}
 
-	internal unsafe static byte* ByteAllocateC(std.mi* c, uint _Count)
+	internal unsafe static byte* ByteAllocateC(std.ByteAllocA* c, uint _Count)
 	{
 		return (byte*)Allocate(_Count, 1U, true);
 	}
 
-	internal unsafe static byte** ByteVectorEndPtrB(std.mh* c)
+	internal unsafe static byte** ByteVectorEndPtrB(std.ByteVectorPairA* c)
 	{
 		return (byte**)((IntPtr)c + 8);
 	}
 
-	internal unsafe static std.mm* AsByteVectorValC(std.mh* c)
+	internal unsafe static std.ByteVectorVal* AsByteVectorValC(std.ByteVectorPairA* c)
 	{
-		return (std.mm*)c;
+		return (std.ByteVectorVal*)c;
 	}
 
-	internal unsafe static std.mi* AsByteAllocG(std.mh* c)
+	internal unsafe static std.ByteAllocA* AsByteAllocG(std.ByteVectorPairA* c)
 	{
-		return (std.mi*)c;
+		return (std.ByteAllocA*)c;
 	}
 
-	internal unsafe static uint ByteVectorCapacity(std.mb* c)
+	internal unsafe static uint ByteVectorCapacity(std.ByteVector* c)
 	{
 		return (uint)(*(int*)((IntPtr)c + 8) - *(int*)c);
 	}
 
-	internal unsafe static void ByteDeallocateD(std.mn* c, byte* _Ptr, uint _Count)
+	internal unsafe static void ByteDeallocateD(std.ByteAllocB* c, byte* _Ptr, uint _Count)
 	{
 		DeallocateChecked(_Ptr, _Count, 1U);
 	}
 
-	internal unsafe static std.mm* AsByteVectorValD(std.ml* c)
+	internal unsafe static std.ByteVectorVal* AsByteVectorValD(std.ByteVectorPairB* c)
 	{
-		return (std.mm*)c;
+		return (std.ByteVectorVal*)c;
 	}
 
-	internal unsafe static std.mi* AsByteAllocH(std.ml* c)
+	internal unsafe static std.ByteAllocA* AsByteAllocH(std.ByteVectorPairB* c)
 	{
-		return (std.mi*)c;
+		return (std.ByteAllocA*)c;
 	}
 
-	internal unsafe static uint ByteAllocMaxSizeE(std.mn* _Al)
+	internal unsafe static uint ByteAllocMaxSizeE(std.ByteAllocB* _Al)
 	{
 		return uint.MaxValue;
 	}
 
-	internal unsafe static byte* ByteAllocateD(std.mn* c, uint _Count)
+	internal unsafe static byte* ByteAllocateD(std.ByteAllocB* c, uint _Count)
 	{
 		return (byte*)Allocate(_Count, 1U, true);
 	}
 
-	internal unsafe static uint ByteAllocMaxSizeF(std.mn* c)
+	internal unsafe static uint ByteAllocMaxSizeF(std.ByteAllocB* c)
 	{
 		return uint.MaxValue;
 	}
@@ -3002,7 +3002,7 @@ internal partial class Module1
 	/// The copy is limited to 256 wide chars, terminator included. The destination must hold at
 	/// least that many.
 	/// </summary>
-	internal unsafe static int CopyName256(a.je* _Destination, char* _Source)
+	internal unsafe static int CopyName256(NameBuffer256* _Destination, char* _Source)
 	{
 		return wcscpy_s((char*)_Destination, 256U, _Source);
 	}
@@ -3024,7 +3024,7 @@ internal partial class Module1
 		return result;
 	}
 
-	internal unsafe static std.mf* CameraPtrCompressedInitA(std.mf* c, TMFCamera* _Ptr)
+	internal unsafe static std.CameraPtrPairA* CameraPtrCompressedInitA(std.CameraPtrPairA* c, TMFCamera* _Ptr)
 	{
 		*(TMFCamera**)c = _Ptr;
 		return c;
@@ -3040,7 +3040,7 @@ internal partial class Module1
 		return _Val;
 	}
 
-	internal unsafe static std.ml* ByteVectorPairInit(std.ml* c, std._Zero_then_variadic_args_t p1)
+	internal unsafe static std.ByteVectorPairB* ByteVectorPairInit(std.ByteVectorPairB* c, std._Zero_then_variadic_args_t p1)
 	{
 		*(int*)c = 0;
 		*(int*)((IntPtr)c + 4) = 0;
@@ -3052,18 +3052,18 @@ internal partial class Module1
 	/// Moves bytes with memmove, so overlapping ranges are handled. Returns the end of the written
 	/// range in the destination.
 	/// </summary>
-	internal unsafe static byte* ByteVectorMoveRange(std.mb* c, byte* _First, byte* _Last, byte* _Ptr)
+	internal unsafe static byte* ByteVectorMoveRange(std.ByteVector* c, byte* _First, byte* _Last, byte* _Ptr)
 	{
 		uint num = (uint)(_Last - _First);
 		memmove(_Ptr, _First, num);
 		return _Ptr + num;
 	}
 
-	internal unsafe static void ByteDestroyRangeA(byte* _First, byte* _Last, std.mi* _Al)
+	internal unsafe static void ByteDestroyRangeA(byte* _First, byte* _Last, std.ByteAllocA* _Al)
 	{
 	}
 
-	internal unsafe static std.mm* ByteVectorValInitB(std.mm* c)
+	internal unsafe static std.ByteVectorVal* ByteVectorValInitB(std.ByteVectorVal* c)
 	{
 		*(int*)c = 0;
 		*(int*)((IntPtr)c + 4) = 0;
@@ -3071,30 +3071,30 @@ internal partial class Module1
 		return c;
 	}
 
-	internal unsafe static std.mi* ForwardByteAllocC(std.mi* _Left)
+	internal unsafe static std.ByteAllocA* ForwardByteAllocC(std.ByteAllocA* _Left)
 	{
 		return _Left;
 	}
 
-	internal unsafe static std.mn* ForwardByteAllocD(std.mn* _Right)
+	internal unsafe static std.ByteAllocB* ForwardByteAllocD(std.ByteAllocB* _Right)
 	{
 		return _Right;
 	}
 
-	internal unsafe static std.mk* CameraPtrCompressedInitB(std.mk* c, std._Zero_then_variadic_args_t p1, TMFCamera** _Val)
+	internal unsafe static std.CameraPtrPairB* CameraPtrCompressedInitB(std.CameraPtrPairB* c, std._Zero_then_variadic_args_t p1, TMFCamera** _Val)
 	{
 		*(int*)c = *(int*)_Val;
 		return c;
 	}
 
-	internal unsafe static byte* UninitializedMove(byte* _First, byte* _Last, byte* _Dest, std.mi* _Al)
+	internal unsafe static byte* UninitializedMove(byte* _First, byte* _Last, byte* _Dest, std.ByteAllocA* _Al)
 	{
 		uint num = (uint)(_Last - _First);
 		memmove(_Dest, _First, num);
 		return _Dest + num;
 	}
 
-	internal unsafe static void ByteDestroyRangeB(byte* _First, byte* _Last, std.mi* _Al, std.cy tag)
+	internal unsafe static void ByteDestroyRangeB(byte* _First, byte* _Last, std.ByteAllocA* _Al, std.TrivialTag tag)
 	{
 	}
 
@@ -3108,7 +3108,7 @@ internal partial class Module1
 		return _Src;
 	}
 
-	internal unsafe static byte* UninitializedCopy(byte* _First, byte* _Last, byte* _Dest, std.mi* _Al)
+	internal unsafe static byte* UninitializedCopy(byte* _First, byte* _Last, byte* _Dest, std.ByteAllocA* _Al)
 	{
 		uint num = (uint)(_Last - _First);
 		memmove(_Dest, _First, num);
@@ -3126,7 +3126,7 @@ internal partial class Module1
 		return c;
 	}
 
-	internal unsafe static byte* UninitializedCopyTagged(byte* _First, byte* _Last, byte* _Dest, std.mi* _Al, std._Really_trivial_ptr_iterator_tag iteratorTag, std.cy tag)
+	internal unsafe static byte* UninitializedCopyTagged(byte* _First, byte* _Last, byte* _Dest, std.ByteAllocA* _Al, std._Really_trivial_ptr_iterator_tag iteratorTag, std.TrivialTag tag)
 	{
 		uint num = (uint)(_Last - _First);
 		memmove(_Dest, _First, num);
@@ -3190,12 +3190,12 @@ internal partial class Module1
 		return c;
 	}
 
-	internal unsafe static std.dr* SelectAllocator(std.dr* c, std.dr* _Val, std._Nil p2)
+	internal unsafe static std.CharAllocB* SelectAllocator(std.CharAllocB* c, std.CharAllocB* _Val, std._Nil p2)
 	{
 		return _Val;
 	}
 
-	internal unsafe static std.dq* ByteAllocFromA(std.dq* c, std.dq* _Al)
+	internal unsafe static std.CharAllocA* ByteAllocFromA(std.CharAllocA* c, std.CharAllocA* _Al)
 	{
 		return c;
 	}
@@ -3204,7 +3204,7 @@ internal partial class Module1
 	/// Returns the smaller of _Size and the chars left after _Off. For example, size 10, _Off 7 and
 	/// _Size 5 give 3. _Off must not exceed the size, because the subtraction is unsigned.
 	/// </summary>
-	internal unsafe static uint StringClampSize(std.cz* c, uint _Off, uint _Size)
+	internal unsafe static uint StringClampSize(std.CharString* c, uint _Off, uint _Size)
 	{
 		uint num = (uint)(*(int*)((IntPtr)c + 16)) - _Off;
 		uint result;
@@ -3219,34 +3219,34 @@ internal partial class Module1
 		return result;
 	}
 
-	internal unsafe static std.dr* ByteAllocFromB(std.dr* c, std.dq* _Right)
+	internal unsafe static std.CharAllocB* ByteAllocFromB(std.CharAllocB* c, std.CharAllocA* _Right)
 	{
 		return c;
 	}
 
-	internal unsafe static std.dq* ForwardByteAllocE(std.dq* _Arg)
+	internal unsafe static std.CharAllocA* ForwardByteAllocE(std.CharAllocA* _Arg)
 	{
 		return _Arg;
 	}
 
 	internal static void ThrowNestedModuleLoadException(Exception innerException, Exception nestedException)
 	{
-		throw new b.ModuleLoadExceptionHandlerException("A nested exception occurred after the primary exception that caused the C++ module to fail to load.\n", innerException, nestedException);
+		throw new CrtImplementationDetails.ModuleLoadExceptionHandlerException("A nested exception occurred after the primary exception that caused the C++ module to fail to load.\n", innerException, nestedException);
 	}
 
 	internal static void ThrowModuleLoadException(string errorMessage)
 	{
-		throw new b.ModuleLoadException(errorMessage);
+		throw new CrtImplementationDetails.ModuleLoadException(errorMessage);
 	}
 
 	internal static void ThrowModuleLoadException(string errorMessage, Exception innerException)
 	{
-		throw new b.ModuleLoadException(errorMessage, innerException);
+		throw new CrtImplementationDetails.ModuleLoadException(errorMessage, innerException);
 	}
 
 	internal static void RegisterModuleUninitializer(EventHandler handler)
 	{
-		b.ModuleUninitializer._ModuleUninitializer.AddHandler(handler);
+		CrtImplementationDetails.ModuleUninitializer._ModuleUninitializer.AddHandler(handler);
 	}
 
 	/// <summary>
@@ -3328,22 +3328,22 @@ internal partial class Module1
 
 	internal static void ResetInitProgress4()
 	{
-		initProgress4 = (b.Progress)0;
+		initProgress4 = (CrtImplementationDetails.Progress)0;
 	}
 
 	internal static void ResetInitProgress3()
 	{
-		initProgress3 = (b.Progress)0;
+		initProgress3 = (CrtImplementationDetails.Progress)0;
 	}
 
 	internal static void ResetInitProgress1()
 	{
-		initProgress1 = (b.Progress)0;
+		initProgress1 = (CrtImplementationDetails.Progress)0;
 	}
 
 	internal static void ResetInitProgress2()
 	{
-		initProgress2 = (b.Progress)0;
+		initProgress2 = (CrtImplementationDetails.Progress)0;
 	}
 
 	/// <summary>
@@ -3351,9 +3351,9 @@ internal partial class Module1
 	/// default-appdomain stage.
 	/// </summary>
 	[SecuritySafeCritical]
-	internal unsafe static void InitializeDefaultAppDomain(b.LanguageSupport* languageSupport)
+	internal unsafe static void InitializeDefaultAppDomain(CrtImplementationDetails.LanguageSupport* languageSupport)
 	{
-		SetHandleString((rh*)languageSupport, "The C++ module failed to load while attempting to initialize the default appdomain.\n");
+		SetHandleString((StringHandle*)languageSupport, "The C++ module failed to load while attempting to initialize the default appdomain.\n");
 		InitializePerProcess();
 	}
 
@@ -3362,9 +3362,9 @@ internal partial class Module1
 	/// </summary>
 	[SecurityCritical]
 	[DebuggerStepThrough]
-	internal unsafe static void RegisterUnloadEvents(b.LanguageSupport* languageSupport)
+	internal unsafe static void RegisterUnloadEvents(CrtImplementationDetails.LanguageSupport* languageSupport)
 	{
-		SetHandleString((rh*)languageSupport, "The C++ module failed to load during registration for the unload events.\n");
+		SetHandleString((StringHandle*)languageSupport, "The C++ module failed to load during registration for the unload events.\n");
 		RegisterModuleUninitializer(new EventHandler(DomainUnload));
 	}
 
@@ -3419,7 +3419,7 @@ internal partial class Module1
 	[SecurityCritical]
 	[DebuggerStepThrough]
 	[ReliabilityContract(Consistency.WillNotCorruptState, Cer.Success)]
-	internal unsafe static void CleanupAfterFailure(b.LanguageSupport* languageSupport, Exception innerException)
+	internal unsafe static void CleanupAfterFailure(CrtImplementationDetails.LanguageSupport* languageSupport, Exception innerException)
 	{
 		try
 		{
@@ -3441,28 +3441,28 @@ internal partial class Module1
 	}
 
 	[SecurityCritical]
-	internal unsafe static b.LanguageSupport* LanguageSupportInit(b.LanguageSupport* languageSupport)
+	internal unsafe static CrtImplementationDetails.LanguageSupport* LanguageSupportInit(CrtImplementationDetails.LanguageSupport* languageSupport)
 	{
-		AllocHandle((rh*)languageSupport);
+		AllocHandle((StringHandle*)languageSupport);
 		return languageSupport;
 	}
 
 	[SecurityCritical]
-	internal unsafe static void LanguageSupportDestroy(b.LanguageSupport* languageSupport)
+	internal unsafe static void LanguageSupportDestroy(CrtImplementationDetails.LanguageSupport* languageSupport)
 	{
-		FreeHandle((rh*)languageSupport);
+		FreeHandle((StringHandle*)languageSupport);
 	}
 
 	[SecurityCritical]
 	[DebuggerStepThrough]
 	[ReliabilityContract(Consistency.WillNotCorruptState, Cer.Success)]
-	internal unsafe static void LanguageSupportInitialize(b.LanguageSupport* languageSupport)
+	internal unsafe static void LanguageSupportInitialize(CrtImplementationDetails.LanguageSupport* languageSupport)
 	{
 		bool flag = false;
 		RuntimeHelpers.PrepareConstrainedRegions();
 		try
 		{
-			SetHandleString((rh*)languageSupport, "The C++ module failed to load.\n");
+			SetHandleString((StringHandle*)languageSupport, "The C++ module failed to load.\n");
 			// The increment sits in a finally inside a constrained region, so a thread abort
 			// cannot separate it from setting flag. Cleanup then knows exactly whether to
 			// decrement.
@@ -3485,7 +3485,7 @@ internal partial class Module1
 			{
 				CleanupAfterFailure(languageSupport, innerException);
 			}
-			ThrowModuleLoadException(GetHandleString((rh*)languageSupport), innerException);
+			ThrowModuleLoadException(GetHandleString((StringHandle*)languageSupport), innerException);
 		}
 		catch
 		{
@@ -3493,16 +3493,16 @@ internal partial class Module1
 			{
 				CleanupAfterFailure(languageSupport, null);
 			}
-			ThrowModuleLoadException(GetHandleString((rh*)languageSupport), (Exception)null);
+			ThrowModuleLoadException(GetHandleString((StringHandle*)languageSupport), (Exception)null);
 		}
 	}
 
 	/// <summary>
-	/// The rh slot holds a GCHandle stored as a 32-bit int. The handle must already exist through
-	/// AllocHandle.
+	/// The StringHandle slot holds a GCHandle stored as a 32-bit int. The handle must already exist
+	/// through AllocHandle.
 	/// </summary>
 	[SecuritySafeCritical]
-	internal unsafe static string GetHandleString(rh* handle)
+	internal unsafe static string GetHandleString(StringHandle* handle)
 	{
 		IntPtr value = new IntPtr(*(int*)handle);
 		GCHandle gcHandle = (GCHandle)value;
@@ -3511,7 +3511,7 @@ internal partial class Module1
 
 	[SecurityCritical]
 	[DebuggerStepThrough]
-	internal unsafe static rh* SetHandleString(rh* handle, string t)
+	internal unsafe static StringHandle* SetHandleString(StringHandle* handle, string t)
 	{
 		IntPtr value = new IntPtr(*(int*)handle);
 		GCHandle gcHandle = (GCHandle)value;
@@ -3524,7 +3524,7 @@ internal partial class Module1
 	/// </summary>
 	[SecurityCritical]
 	[DebuggerStepThrough]
-	internal unsafe static void FreeHandle(rh* handle)
+	internal unsafe static void FreeHandle(StringHandle* handle)
 	{
 		IntPtr value = new IntPtr(*(int*)handle);
 		GCHandle gcHandle = (GCHandle)value;
@@ -3537,7 +3537,7 @@ internal partial class Module1
 	/// </summary>
 	[DebuggerStepThrough]
 	[SecuritySafeCritical]
-	internal unsafe static rh* AllocHandle(rh* handle)
+	internal unsafe static StringHandle* AllocHandle(StringHandle* handle)
 	{
 		IntPtr intPtr = (IntPtr)GCHandle.Alloc(null);
 		*(int*)handle = (int)intPtr;
@@ -3840,7 +3840,7 @@ internal partial class Module1
 	[DebuggerStepThrough]
 	internal static ModuleHandle GetThisModuleHandle()
 	{
-		return typeof(b.ThisModule).Module.ModuleHandle;
+		return typeof(CrtImplementationDetails.ThisModule).Module.ModuleHandle;
 	}
 
 	/// <summary>

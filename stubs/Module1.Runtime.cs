@@ -59,15 +59,15 @@ internal partial class Module1
 
 	[DllImport("GarnoRaEngine", CallingConvention = CallingConvention.Cdecl)]
 	[SuppressUnmanagedCodeSecurity]
-	internal unsafe static extern void DisplayValueConstruct(TFBXDisplayDescription* p0, uint p1, std.df* p2, std.k p3);
+	internal unsafe static extern void DisplayValueConstruct(TFBXDisplayDescription* p0, uint p1, std.DisplayAllocA* p2, std.ValueConstructTag p3);
 
 	[DllImport("GarnoRaEngine", CallingConvention = CallingConvention.ThisCall)]
 	[SuppressUnmanagedCodeSecurity]
-	internal unsafe static extern void StringTidy(std.cz* p0, [MarshalAs(UnmanagedType.U1)] bool p1, uint p2);
+	internal unsafe static extern void StringTidy(std.CharString* p0, [MarshalAs(UnmanagedType.U1)] bool p1, uint p2);
 
 	[DllImport("GarnoRaEngine", CallingConvention = CallingConvention.ThisCall)]
 	[SuppressUnmanagedCodeSecurity]
-	internal unsafe static extern void StringResizeFill(std.cz* p0, uint p1, sbyte p2);
+	internal unsafe static extern void StringResizeFill(std.CharString* p0, uint p1, sbyte p2);
 
 	/// <summary>
 	/// Raises the HRESULT as an ATL exception.
@@ -152,7 +152,7 @@ internal partial class Module1
 	/// Initializes this app domain: the default-domain part once, the app-domain exit list and the
 	/// unload events.
 	/// </summary>
-	internal unsafe static void InitializeAppDomain(b.LanguageSupport* languageSupport)
+	internal unsafe static void InitializeAppDomain(CrtImplementationDetails.LanguageSupport* languageSupport)
 	{
 		if (IsDefaultDomain())
 		{

@@ -1,6 +1,7 @@
 // Stand-in for the MSVC C++ runtime, STL, ATL and C++/CLI start-up types that Module1 names: opaque
 // native layouts, with a Size where the code shows one, and the small managed classes of the start-up
-// code (which nothing in this port starts).
+// code (which nothing in this port starts). The STL template instances are named by what they hold,
+// as their helpers in Module1 are (WString, DisplayVector, CameraPtr, ByteAllocA, ...).
 
 using System;
 using System.Runtime.CompilerServices;
@@ -11,49 +12,49 @@ namespace std
 	[StructLayout(LayoutKind.Sequential, Size = 24)]
 	[UnsafeValueType]
 	[NativeCppClass]
-	internal struct ay
+	internal struct WString
 	{
 	}
 
 	[StructLayout(LayoutKind.Sequential, Size = 24)]
 	[UnsafeValueType]
 	[NativeCppClass]
-	internal struct az
+	internal struct WStringPairB
 	{
 	}
 
 	[StructLayout(LayoutKind.Sequential, Size = 24)]
 	[UnsafeValueType]
 	[NativeCppClass]
-	internal struct bb
+	internal struct WStringPairA
 	{
 	}
 
 	[StructLayout(LayoutKind.Sequential, Size = 24)]
 	[UnsafeValueType]
 	[NativeCppClass]
-	internal struct cz
+	internal struct CharString
 	{
 	}
 
 	[StructLayout(LayoutKind.Sequential, Size = 24)]
 	[UnsafeValueType]
 	[NativeCppClass]
-	internal struct dl
+	internal struct CharStringPairB
 	{
 	}
 
 	[StructLayout(LayoutKind.Sequential, Size = 24)]
 	[UnsafeValueType]
 	[NativeCppClass]
-	internal struct dt
+	internal struct CharStringPairA
 	{
 	}
 
 	[StructLayout(LayoutKind.Sequential, Size = 24)]
 	[UnsafeValueType]
 	[NativeCppClass]
-	internal struct ba
+	internal struct WStringVal
 	{
 		[StructLayout(LayoutKind.Sequential, Size = 16)]
 		[UnsafeValueType]
@@ -66,7 +67,7 @@ namespace std
 	[StructLayout(LayoutKind.Sequential, Size = 24)]
 	[UnsafeValueType]
 	[NativeCppClass]
-	internal struct dw
+	internal struct CharStringVal
 	{
 		[StructLayout(LayoutKind.Sequential, Size = 16)]
 		[UnsafeValueType]
@@ -79,154 +80,154 @@ namespace std
 	[StructLayout(LayoutKind.Sequential, Size = 12)]
 	[UnsafeValueType]
 	[NativeCppClass]
-	internal struct db
+	internal struct DisplayVector
 	{
 	}
 
 	[StructLayout(LayoutKind.Sequential, Size = 12)]
 	[UnsafeValueType]
 	[NativeCppClass]
-	internal struct de
+	internal struct DisplayVectorPairA
 	{
 	}
 
 	[StructLayout(LayoutKind.Sequential, Size = 12)]
 	[UnsafeValueType]
 	[NativeCppClass]
-	internal struct dh
+	internal struct DisplayVectorPairB
 	{
 	}
 
 	[StructLayout(LayoutKind.Sequential, Size = 12)]
 	[UnsafeValueType]
 	[NativeCppClass]
-	internal struct di
+	internal struct DisplayVectorVal
 	{
 	}
 
 	[StructLayout(LayoutKind.Sequential, Size = 12)]
 	[UnsafeValueType]
 	[NativeCppClass]
-	internal struct mb
+	internal struct ByteVector
 	{
 	}
 
 	[StructLayout(LayoutKind.Sequential, Size = 12)]
 	[UnsafeValueType]
 	[NativeCppClass]
-	internal struct mh
+	internal struct ByteVectorPairA
 	{
 	}
 
 	[StructLayout(LayoutKind.Sequential, Size = 12)]
 	[UnsafeValueType]
 	[NativeCppClass]
-	internal struct ml
+	internal struct ByteVectorPairB
 	{
 	}
 
 	[StructLayout(LayoutKind.Sequential, Size = 12)]
 	[UnsafeValueType]
 	[NativeCppClass]
-	internal struct mm
+	internal struct ByteVectorVal
 	{
 	}
 
 	[StructLayout(LayoutKind.Sequential, Size = 4)]
 	[UnsafeValueType]
 	[NativeCppClass]
-	internal struct md
+	internal struct CameraPtr
 	{
 	}
 
 	[StructLayout(LayoutKind.Sequential, Size = 4)]
 	[UnsafeValueType]
 	[NativeCppClass]
-	internal struct mf
+	internal struct CameraPtrPairA
 	{
 	}
 
 	[StructLayout(LayoutKind.Sequential, Size = 4)]
 	[UnsafeValueType]
 	[NativeCppClass]
-	internal struct mk
+	internal struct CameraPtrPairB
 	{
 	}
 
 	[StructLayout(LayoutKind.Sequential, Size = 1)]
 	[UnsafeValueType]
 	[NativeCppClass]
-	internal struct bc
+	internal struct WCharAllocA
 	{
 	}
 
 	[StructLayout(LayoutKind.Sequential, Size = 1)]
 	[UnsafeValueType]
 	[NativeCppClass]
-	internal struct be
+	internal struct WCharAllocB
 	{
 	}
 
 	[StructLayout(LayoutKind.Sequential, Size = 1)]
 	[UnsafeValueType]
 	[NativeCppClass]
-	internal struct cy
+	internal struct TrivialTag
 	{
 	}
 
 	[StructLayout(LayoutKind.Sequential, Size = 1)]
 	[UnsafeValueType]
 	[NativeCppClass]
-	internal struct df
+	internal struct DisplayAllocA
 	{
 	}
 
 	[StructLayout(LayoutKind.Sequential, Size = 1)]
 	[UnsafeValueType]
 	[NativeCppClass]
-	internal struct dj
+	internal struct DisplayAllocB
 	{
 	}
 
 	[StructLayout(LayoutKind.Sequential, Size = 1)]
 	[UnsafeValueType]
 	[NativeCppClass]
-	internal struct dq
+	internal struct CharAllocA
 	{
 	}
 
 	[StructLayout(LayoutKind.Sequential, Size = 1)]
 	[UnsafeValueType]
 	[NativeCppClass]
-	internal struct dr
+	internal struct CharAllocB
 	{
 	}
 
 	[StructLayout(LayoutKind.Sequential, Size = 1)]
 	[UnsafeValueType]
 	[NativeCppClass]
-	internal struct k
+	internal struct ValueConstructTag
 	{
 	}
 
 	[StructLayout(LayoutKind.Sequential, Size = 1)]
 	[UnsafeValueType]
 	[NativeCppClass]
-	internal struct mg
+	internal struct CameraDeleter
 	{
 	}
 
 	[StructLayout(LayoutKind.Sequential, Size = 1)]
 	[UnsafeValueType]
 	[NativeCppClass]
-	internal struct mi
+	internal struct ByteAllocA
 	{
 	}
 
 	[StructLayout(LayoutKind.Sequential, Size = 1)]
 	[UnsafeValueType]
 	[NativeCppClass]
-	internal struct mn
+	internal struct ByteAllocB
 	{
 	}
 
@@ -348,7 +349,7 @@ namespace ATL
 	[StructLayout(LayoutKind.Sequential, Size = 12)]
 	[UnsafeValueType]
 	[NativeCppClass]
-	internal struct fz
+	internal struct CSimpleArray
 	{
 	}
 
@@ -542,7 +543,7 @@ namespace ATL
 	}
 }
 
-namespace b
+namespace CrtImplementationDetails
 {
 	internal enum Progress
 	{
@@ -601,24 +602,21 @@ namespace msclr.interop.details
 	[StructLayout(LayoutKind.Sequential, Size = 4)]
 	[UnsafeValueType]
 	[NativeCppClass]
-	internal struct dc
+	internal struct char_buffer
 	{
 	}
 }
 
-namespace a
+[StructLayout(LayoutKind.Sequential, Size = 512)]
+[UnsafeValueType]
+[NativeCppClass]
+internal struct NameBuffer256
 {
-	[StructLayout(LayoutKind.Sequential, Size = 512)]
-	[UnsafeValueType]
-	[NativeCppClass]
-	internal struct je
-	{
-	}
 }
 
 [StructLayout(LayoutKind.Sequential, Size = 4)]
 [UnsafeValueType]
 [NativeCppClass]
-internal struct rh
+internal struct StringHandle
 {
 }
