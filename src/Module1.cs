@@ -879,7 +879,7 @@ internal partial class Module1
 	[DllImport("GarnoRaEngine", ExactSpelling = false, CharSet = CharSet.None, SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
 	[SuppressUnmanagedCodeSecurity]
 	[return: MarshalAs(UnmanagedType.U1)]
-	internal unsafe static extern bool CameraQuery(TMFCamera* p0);
+	internal unsafe static extern bool CameraIsCaptureActive(TMFCamera* p0);
 
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[DllImport("GarnoRaEngine", ExactSpelling = false, CharSet = CharSet.None, SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
@@ -925,7 +925,7 @@ internal partial class Module1
 	[DllImport("GarnoRaEngine", ExactSpelling = false, CharSet = CharSet.None, SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
 	[SuppressUnmanagedCodeSecurity]
 	[return: MarshalAs(UnmanagedType.U1)]
-	internal static extern bool NativeQuery7();
+	internal static extern bool CameraSystemUsable();
 
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]

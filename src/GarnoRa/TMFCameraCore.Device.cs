@@ -115,7 +115,7 @@ namespace GarnoRa
         /// Frees the camera, the FPS calculator and the handles; the pointers are cleared, so a
         /// second call does nothing.
         /// </summary>
-        private unsafe void baf()
+        private unsafe void ReleaseNative()
         {
             BBLog.Info(MethodInfo.GetCurrentMethod(), "Enter");
 

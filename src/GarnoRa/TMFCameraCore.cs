@@ -157,7 +157,7 @@ namespace GarnoRa
 
             // When this check fails, the constructed camera is destroyed and its memory freed
             // before wc is cleared, so nothing leaks.
-            if (!Module1.NativeQuery7())
+            if (!Module1.CameraSystemUsable())
             {
                 TMFCamera* pUnusableCamera = this.wc;
                 if (pUnusableCamera != null)
@@ -168,7 +168,7 @@ namespace GarnoRa
                 this.wc = null;
             }
 
-            // Rest
+            // FPS
             TFPSCalculator* pCalculatorMemory = (TFPSCalculator*)Module1.@new(440u);
             TFPSCalculator* pCalculator;
             Boolean bCalculatorConstructed = false;
@@ -190,7 +190,7 @@ namespace GarnoRa
         private void Destroy()
         {
             BBLog.Info(MethodInfo.GetCurrentMethod(), "Enter");
-            this.baf();
+            this.ReleaseNative();
             BBLog.Info(MethodInfo.GetCurrentMethod(), "Exit");
         }
 
@@ -413,7 +413,7 @@ namespace GarnoRa
             Boolean ret = false;
             if (this.wc != null)
             {
-                ret = Module1.CameraQuery(this.wc);
+                ret = Module1.CameraIsCaptureActive(this.wc);
             }
 
             BBLog.Info(MethodInfo.GetCurrentMethod(), "Exit");
@@ -426,8 +426,8 @@ namespace GarnoRa
         public Double Opacity { get => this.GetOpacity(); set => this.SetOpacity(value); }
 
         /// <summary>
-        /// Both branches run the same teardown through baf, since Destroy only adds logging around
-        /// it.
+        /// Both branches run the same teardown through ReleaseNative, since Destroy only adds logging
+        /// around it.
         /// </summary>
         [HandleProcessCorruptedStateExceptions]
         protected virtual void Dispose([MarshalAs(UnmanagedType.U1)] Boolean bFromDestructor)
@@ -438,7 +438,7 @@ namespace GarnoRa
             }
             else
             {
-                this.baf();
+                this.ReleaseNative();
             }
         }
 

@@ -132,8 +132,7 @@ EXPORT bool CanUseLibAvEnc(void) { return encoder_present("LibAvEnc"); }
 EXPORT bool CanUsex264vfwEnc(void) { return encoder_present("x264vfwEnc"); }
 EXPORT bool CanUseAMDVCEEnc(void) { return encoder_present("AMDVCEEnc"); }
 
-/* Camera system usable. */
-EXPORT bool NativeQuery7(void)
+EXPORT bool CameraSystemUsable(void)
 {
     FILE *input = open_input();
     char line[1024];
@@ -149,7 +148,7 @@ EXPORT bool NativeQuery7(void)
 /* The webcam object (60 bytes): byte 0 tells whether capture runs. */
 EXPORT void *CameraCreate(void *camera) { memset(camera, 0, 60); return camera; }
 EXPORT void CameraDestroy(void *camera) { (void)camera; }
-EXPORT bool CameraQuery(void *camera) { return ((uint8_t *)camera)[0] != 0; }
+EXPORT bool CameraIsCaptureActive(void *camera) { return ((uint8_t *)camera)[0] != 0; }
 
 EXPORT void *FpsCalculatorCreate(void *calculator) { memset(calculator, 0, 440); return calculator; }
 EXPORT void FpsCalculatorDestroy(void *calculator) { (void)calculator; }
