@@ -27,12 +27,10 @@ namespace GarnoRa
         }
         unsafe private void FBXDisplayDescription_delete_unmanaged()
         {
-            TFBXDisplayDescription* dp;
-            dp = pFBXDisplayDescription;
-            if (dp != null)
+            if (pFBXDisplayDescription != null)
             {
                 // The size passed here must match the native allocation.
-                TFBXDisplayDescription.m_delete((void*)dp, (uint)88);
+                TFBXDisplayDescription.m_delete(pFBXDisplayDescription, 88);
                 // Setting the pointer to null makes a second Dispose do nothing.
                 pFBXDisplayDescription = null;
             }
@@ -56,9 +54,9 @@ namespace GarnoRa
 
         #region IDisposable Members
         [HandleProcessCorruptedStateExceptions]
-        protected virtual void Dispose([MarshalAs(UnmanagedType.U1)] bool A_0)
+        protected virtual void Dispose([MarshalAs(UnmanagedType.U1)] bool bFromDestructor)
         {
-            if (A_0)
+            if (bFromDestructor)
             {
                 this.FBXDisplayDescription_delete_managed();
             }

@@ -127,7 +127,7 @@ namespace GarnoRa
             if (this.pFPSCalculator != null)
             {
                 Module1.FpsCalculatorDestroy(this.pFPSCalculator);
-                Module1.delete((void*)this.pFPSCalculator, 440u);
+                Module1.delete(this.pFPSCalculator, 440u);
                 this.pFPSCalculator = null;
             }
             if (this.thisAsHandle.IsAllocated)

@@ -151,7 +151,7 @@ namespace GarnoRa
             finally
             {
                 if (!bCameraConstructed)
-                    Module1.delete((void*)pCameraMemory, 60u);
+                    Module1.delete(pCameraMemory, 60u);
             }
             this.wc = pCamera;
 
@@ -159,11 +159,10 @@ namespace GarnoRa
             // before wc is cleared, so nothing leaks.
             if (!Module1.CameraSystemUsable())
             {
-                TMFCamera* pUnusableCamera = this.wc;
-                if (pUnusableCamera != null)
+                if (this.wc != null)
                 {
-                    Module1.CameraDestroy(pUnusableCamera);
-                    Module1.delete((void*)pUnusableCamera, 60u);
+                    Module1.CameraDestroy(this.wc);
+                    Module1.delete(this.wc, 60u);
                 }
                 this.wc = null;
             }
@@ -180,7 +179,7 @@ namespace GarnoRa
             finally
             {
                 if (!bCalculatorConstructed)
-                    Module1.delete((void*)pCalculatorMemory, 440u);
+                    Module1.delete(pCalculatorMemory, 440u);
             }
             this.pFPSCalculator = pCalculator;
 
@@ -219,7 +218,7 @@ namespace GarnoRa
 
                 // The managed strings are copies, so the native buffer can be freed once the loop
                 // ends.
-                Module1.free((void*)descriptions);
+                Module1.free(descriptions);
             }
 
             BBLog.Info(MethodInfo.GetCurrentMethod(), "Exit");

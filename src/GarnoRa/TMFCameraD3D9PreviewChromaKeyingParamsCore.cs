@@ -15,8 +15,8 @@ namespace GarnoRa
         /// </summary>
         public Single fSensitivity = 0.495122f;
         public Single fSmoothing = 0.529268f;
-        public Byte ui8Opacity = (Byte)(255);
-        public UInt32 ui32CustomColor = (UInt32)(0);
+        public Byte ui8Opacity = 255;
+        public UInt32 ui32CustomColor = 0;
 
         /// <summary>
         /// Copies field by field; a null argument throws NullReferenceException.
