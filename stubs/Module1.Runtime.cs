@@ -2,7 +2,6 @@
 // code calls. Nothing in this port starts that code; it only has to compile. The native members
 // are imports, like their neighbours in Module1.cs.
 using System;
-using System.Runtime.CompilerServices;
 using System.Runtime.InteropServices;
 using System.Security;
 

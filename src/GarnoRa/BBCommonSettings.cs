@@ -1,7 +1,5 @@
 using System;
-using System.Xml.Serialization;
 using System.Windows;
-using GarnoRa;
 using BBLogLibraryCore;
 using System.Reflection;
 using BBCommon;

@@ -2,16 +2,6 @@ using System;
 using BBCommon;
 using BBLogLibraryCore;
 using System.Reflection;
-using System.Xml.Serialization;
-using System.Security.Cryptography;
-using System.Security.Permissions;
-using System.Data.SqlClient;
-using Microsoft.SqlServer.Server;
-using System.Diagnostics.CodeAnalysis;
-using System.IO.IsolatedStorage;
-using System.IO.Compression;
-using System.Windows.Forms;
-using System.Windows;
 
 namespace GarnoRa
 {

@@ -1,11 +1,9 @@
 using System;
-using System.Security.Cryptography;
 using System.Xml.Serialization;
 using System.IO;
 using BBLogLibraryCore;
 using BBCommon;
 using System.Reflection;
-using System.Runtime;
 
 namespace GarnoRa
 {

@@ -1,9 +1,4 @@
 using System;
-using System.Data;
-using System.Xml.Serialization;
-using BBLogLibraryCore;
-using System.Runtime.CompilerServices;
-using BBCommon;
 using System.Reflection;
 using System.Runtime.InteropServices;
 

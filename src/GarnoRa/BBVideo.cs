@@ -1,18 +1,3 @@
-using BBLogLibraryCore;
-using System.Diagnostics.CodeAnalysis;
-using BBCommon;
-using System.Security.Cryptography;
-using System.Security.Permissions;
-using System.Data.SqlClient;
-using System.Xml.Serialization;
-using Microsoft.SqlServer.Server;
-using System.Windows.Forms;
-using System.Windows;
-using System.IO.IsolatedStorage;
-using System.IO.Compression;
-
-
-
 namespace GarnoRa
 {
     /// <summary>

@@ -4,7 +4,6 @@ using System.Runtime.ExceptionServices;
 using System.Runtime.InteropServices;
 using System.Reflection;
 using System.Windows.Media.Imaging;
-using System.Windows.Interop;
 using System.Collections.Generic;
 
 namespace GarnoRa
