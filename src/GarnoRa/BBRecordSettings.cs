@@ -853,7 +853,7 @@ namespace GarnoRa
         public void Save([MarshalAs(UnmanagedType.U1)] bool checkLoad)
         {
             BBLog.Info(MethodInfo.GetCurrentMethod(), "Enter");
-            BBSettings.Save("RecordSettings.xml", this, null, checkLoad);
+            BBSettings.Save(BBConst.RecordSettingsFileName, this, null, checkLoad);
             BBLog.Info(MethodInfo.GetCurrentMethod(), "Exit");
         }
 
@@ -866,7 +866,7 @@ namespace GarnoRa
             BBLog.Info(MethodInfo.GetCurrentMethod(), "Enter");
             // The result is dereferenced at once, so BBSettings.Load is expected to return an
             // instance; the summary says it is a default instance when the file is missing.
-            var result = (BBRecordSettings)BBSettings.Load("RecordSettings.xml", typeof(BBRecordSettings), null);
+            var result = (BBRecordSettings)BBSettings.Load(BBConst.RecordSettingsFileName, typeof(BBRecordSettings), null);
             // Runs on every load, so hotkeys added in newer versions show up in older settings
             // files.
             result.FillArraysAndDictionaries();

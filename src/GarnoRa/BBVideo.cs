@@ -12,8 +12,7 @@ namespace GarnoRa
         {
             // Asks the native probe about the Intel encoder with -1 and true; the other probes
             // take no arguments.
-            return Module1.CanUseIntelH264HWEnc(-
-            1, true);
+            return Module1.CanUseIntelH264HWEnc(-1, true);
         }
 
         public static
