@@ -1466,7 +1466,7 @@ internal partial class Module1
 	{
 		// The same overflow rule as Allocate. A count whose byte size cannot fit in 32 bits could
 		// never have been allocated.
-		if (_Count > 4294967295U / _Sz)
+		if (_Count > uint.MaxValue / _Sz)
 		{
 			_invalid_parameter_noinfo_noreturn();
 		}
@@ -2001,7 +2001,7 @@ internal partial class Module1
 			// Division is used instead of multiplying first, so an overflowing byte count is
 			// caught before _Count * _Sz wraps. For example, with _Sz 88 any count above 48806446
 			// is rejected.
-			if (4294967295U / _Sz < _Count)
+			if (uint.MaxValue / _Sz < _Count)
 			{
 				ThrowBadAlloc();
 			}
@@ -3298,7 +3298,7 @@ internal partial class Module1
 		{
 			result = 0;
 		}
-		return (byte)result != 0;
+		return result != 0;
 	}
 
 	[return: MarshalAs(UnmanagedType.U1)]
