@@ -1,8 +1,8 @@
 /*
  * Stand-in for the recorder's native core (recording engine, encoder probes, webcams, monitors):
- * only the functions that GarnoRa's jobs call, under the names Module1 imports them by. It has no
- * devices of its own: it answers from a small text file that its caller names in the environment
- * variable GARNORA_ENGINE_INPUT, read again on each query, and keeps what it is told.
+ * only the functions that GarnoRa's managed code calls, under the names Module1 imports them by. It
+ * has no devices of its own: it answers from a small text file that its caller names in the
+ * environment variable GARNORA_ENGINE_INPUT, read again on each query, and keeps what it is told.
  *
  * The input file, one entry per line (UTF-8; blank lines and lines starting with '#' are skipped):
  *   encoder <name>                 an encoder that is present: IntelH264HWEnc, LibAvEnc, x264vfwEnc
